@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+namespace Galmeza
+{
+	public class MasterDataWhiteWord : MsgPackData<MasterDataWhiteWord, MWhiteWord>
+	{
+		private MasterDataWhiteWord()
+		{
+		}
+
+		/// <summary>
+		/// id is a long and is compared against wwId. Returns the first match or the type's
+		/// default.
+		/// </summary>
+		public static MWhiteWord GetLegendiaData(long id)
+		{
+			return Instance.item.Find(x => x.wwId == id);
+		}
+
+		public static List<MWhiteWord> GetAllLegendiaData()
+		{
+			return Instance.item;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Galmeza
+{
+	[Serializable]
+	public class RecommendCardDto
+	{
+		public long cid;
+		public string msg;
+	}
+}

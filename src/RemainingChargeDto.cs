@@ -1,0 +1,11 @@
+using System;
+
+namespace Galmeza
+{
+	[Serializable]
+	public class RemainingChargeDto
+	{
+		public int userAge;
+		public int remainingCharge;
+	}
+}

@@ -1,0 +1,95 @@
+namespace Galmeza
+{
+	/// <summary>
+	/// 文言の管理を行うクラス
+	/// </summary>
+	public class TextManager
+	{
+		/// <summary>
+		/// Initializes a new instance of the <see cref="TextManager"/> class.
+		/// </summary>
+		private TextManager()
+		{
+		}
+
+		/// <summary>
+		/// TextManagerのシングルトン
+		/// </summary>
+		/// <value>The instance.</value>
+		public static TextManager Instance
+		{
+			get
+			{
+				return Singleton<TextManager>.Instance;
+			}
+		}
+
+		/// <summary>
+		/// テキスト取得
+		/// </summary>
+		/// <returns>The text.</returns>
+		/// <param name="key">Key.</param>
+		/// <param name="defaultText">Default text.</param>
+		public static int GetExternalConstxtText(string key, int defaultText)
+		{
+			// A missing key gives defaultText. A key that is present but holds a value that cannot
+			// be parsed throws instead of falling back.
+			MExternalConst data = MasterDataExternalConst.GetExternalConstData(key);
+			if (data != null) {
+				// int.Parse uses the current culture and throws FormatException on non-integer
+				// text.
+				return int.Parse(data.value);
+			}
+			return defaultText;
+		}
+
+		/// <summary>
+		/// テキスト取得
+		/// </summary>
+		/// <returns>The text.</returns>
+		/// <param name="key">Key.</param>
+		/// <param name="defaultText">Default text.</param>
+		public static uint GetExternalConstxtText(string key, uint defaultText)
+		{
+			MExternalConst data = MasterDataExternalConst.GetExternalConstData(key);
+			if (data != null) {
+				// uint.Parse rejects negative values and text that cannot be parsed.
+				return uint.Parse(data.value);
+			}
+			return defaultText;
+		}
+
+		/// <summary>
+		/// テキスト取得
+		/// </summary>
+		/// <returns>The text.</returns>
+		/// <param name="key">Key.</param>
+		/// <param name="defaultText">Default text.</param>
+		public static float GetExternalConstxtText(string key, float defaultText)
+		{
+			MExternalConst data = MasterDataExternalConst.GetExternalConstData(key);
+			if (data != null) {
+				// float.Parse uses the current culture, so a decimal point may be misread on
+				// locales that use a comma.
+				return float.Parse(data.value);
+			}
+			return defaultText;
+		}
+
+		/// <summary>
+		/// テキスト取得
+		/// </summary>
+		/// <returns>The text.</returns>
+		/// <param name="key">Key.</param>
+		/// <param name="defaultText">Default text.</param>
+		public static string GetExternalConstxtText(string key, string defaultText)
+		{
+			MExternalConst data = MasterDataExternalConst.GetExternalConstData(key);
+			if (data != null) {
+				// Returned exactly as stored, including an empty string.
+				return data.value;
+			}
+			return defaultText;
+		}
+	}
+}

@@ -1,0 +1,16 @@
+namespace com.adjust.sdk
+{
+    /// <summary>
+    /// The tags start at 1, so 0 is not a defined tag.
+    /// </summary>
+    public enum JSONBinaryTag
+    {
+        Array = 1,
+        Class = 2,
+        Value = 3,
+        IntValue = 4,
+        DoubleValue = 5,
+        BoolValue = 6,
+        FloatValue = 7,
+    }
+}
