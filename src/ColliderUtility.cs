@@ -101,7 +101,7 @@ namespace Galmeza
             return 0f < num3 && 0f < num4 && 0f < num5 && 0f < num6;
         }
         /// <summary>
-        /// fanAngle is measured in degrees from +y toward −x... the atan2 result is flipped and
+        /// fanAngle is measured in degrees from +y toward +x; the atan2 result is flipped and
         /// offset by 90 so both angles share the same reference.
         /// </summary>
         public static bool CheckCircleToFan(Vector2 center, float radius, Vector2 fanCenter, float fanAngle, float fanInteriorAngle, float fanRadius) {
@@ -128,10 +128,8 @@ namespace Galmeza
             float num5 = Mathf.Cos((fanAngle + fanInteriorAngle * 0.5f) * 0.0174532924f);
             float num6 = Mathf.Sin((fanAngle - fanInteriorAngle * 0.5f) * 0.0174532924f);
             float num7 = Mathf.Cos((fanAngle - fanInteriorAngle * 0.5f) * 0.0174532924f);
-            // The edge end points use the circle radius, not fanRadius, so they lie at the
-            // circle's distance from the fan center.
-            Vector2 vector2 = new Vector2(-num4 * radius, num5 * radius);
-            Vector2 vector3 = new Vector2(-num6 * radius, num7 * radius);
+            Vector2 vector2 = new Vector2(num4 * fanRadius, num5 * fanRadius);
+            Vector2 vector3 = new Vector2(num6 * fanRadius, num7 * fanRadius);
             vector2 += fanCenter;
             vector3 += fanCenter;
             if (Galmeza.ColliderUtility.ContaintsCircleToPoint(center, radius, vector2) || Galmeza.ColliderUtility.ContaintsCircleToPoint(center, radius, vector3)) {

@@ -51,10 +51,10 @@ namespace Galmeza
 			byte[] src = Encoding.UTF8.GetBytes(text);
 			byte[] _key = Encoding.UTF8.GetBytes(key);
 			byte[] result = EncryptUtility.Encrypt(src, _key, iv, keySize, blockSize, cipherMode, paddingMode);
-			return Encoding.UTF8.GetString(result);
+			return Convert.ToBase64String(result);
 		}
 		public static string Decrypt(string text, string key, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(256)] int KeySize, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(128)] int blockSize, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(CipherMode.CBC)] CipherMode ciphermode, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(PaddingMode.PKCS7)] PaddingMode paddingmode) {
-			byte[] src = Encoding.UTF8.GetBytes(text);
+			byte[] src = Convert.FromBase64String(text);
 			byte[] _key = Encoding.UTF8.GetBytes(key);
 			byte[] result = EncryptUtility.Decrypt(src, _key, KeySize, blockSize, ciphermode, paddingmode);
 			return Encoding.UTF8.GetString(result);

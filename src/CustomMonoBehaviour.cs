@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Galmeza
+{
+	/// <summary>
+	/// The project's common base of its components.
+	/// </summary>
+	public class CustomMonoBehaviour : MonoBehaviour
+	{
+	}
+}

@@ -1,0 +1,41 @@
+// Stand-in for the Unity engine (UnityEngine): the device side. There is no screen, keyboard or
+// GPU here: no key is ever down, immediate-mode GUI draws nothing and reports no click, and the
+// quality settings are plain values.
+namespace UnityEngine
+{
+	public enum KeyCode
+	{
+		Escape = 27,
+		RightArrow = 275,
+		LeftArrow = 276,
+	}
+
+	public static class Input
+	{
+		public static bool GetKey(KeyCode key) { return false; }
+		public static bool GetKeyUp(KeyCode key) { return false; }
+	}
+
+	public static class Screen
+	{
+		public static int width = 750;
+		public static int height = 1334;
+	}
+
+	public static class GUI
+	{
+		public static bool Button(Rect position, string text) { return false; }
+		public static void Label(Rect position, string text) { }
+	}
+
+	public static class QualitySettings
+	{
+		public static readonly string[] names = { "Very Low", "Low", "Medium", "High", "Very High", "Ultra" };
+		public static int vSyncCount = 1;
+		static int level = 3;
+
+		public static int GetQualityLevel() { return level; }
+		public static void IncreaseLevel() { level = Mathf.Min(level + 1, names.Length - 1); }
+		public static void DecreaseLevel() { level = Mathf.Max(level - 1, 0); }
+	}
+}
