@@ -145,7 +145,7 @@ namespace Galmeza
 		{
 			// A negative amount is ignored, so this method can never lower the balance.
 			if( param < 0 ){ return; }
-			Instance.item.userdata_basis.coin += param;
+			Instance.item.userdata_basis.coin += Mathf.Min( param, int.MaxValue - Instance.item.userdata_basis.coin );
 			Instance.item.userdata_basis.coin = Mathf.Min( Instance.item.userdata_basis.coin, int.MaxValue );
 		}
 
@@ -166,7 +166,7 @@ namespace Galmeza
 		public static void IncreaseDiamond( int param )
 		{
 			if( param < 0 ){ return; }
-			Instance.item.userdata_basis.diamond += param;
+			Instance.item.userdata_basis.diamond += Mathf.Min( param, int.MaxValue - Instance.item.userdata_basis.diamond );
 			Instance.item.userdata_basis.diamond = Mathf.Min( Instance.item.userdata_basis.diamond, int.MaxValue );
 		}
 

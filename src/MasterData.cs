@@ -218,6 +218,14 @@ namespace Galmeza
     public class MChapter
     {
         /// <summary>
+        /// The values of category.
+        /// </summary>
+        public static class Category
+        {
+            public const int BOSS_SECRET = 3;
+        }
+
+        /// <summary>
         /// Chapter master. The open and clear conditions are kept as strings.
         /// </summary>
         public int chapterId; // チャプタID
@@ -775,6 +783,14 @@ namespace Galmeza
     [Serializable]
     public class MStage
     {
+        /// <summary>
+        /// The values of mode.
+        /// </summary>
+        public static class Mode
+        {
+            public const int BOSS = 2;
+        }
+
         /// <summary>
         /// Stage master. Most links and rewards are stored as strings, and nextStageId links to the
         /// following stage.

@@ -2,6 +2,7 @@
 // application. Time moves by one frame of Application.targetFrameRate (30 when unset, as on mobile)
 // at each Host.RunFrame.
 using System;
+using System.IO;
 
 namespace UnityEngine
 {
@@ -57,5 +58,12 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int targetFrameRate = -1;
+
+		/// <summary>From the environment variable GALMEZA_DATA_PATH, else the folder "persistent"
+		/// under the working directory.</summary>
+		public static string persistentDataPath
+		{
+			get { return Environment.GetEnvironmentVariable("GALMEZA_DATA_PATH") ?? Path.GetFullPath("persistent"); }
+		}
 	}
 }

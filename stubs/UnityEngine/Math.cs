@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): vectors, rotations, colours and Mathf, with
+// Stand-in for the Unity engine (UnityEngine): vectors, rotations, colours, Mathf and Random, with
 // the engine's formulas.
 using System;
 
@@ -103,5 +103,13 @@ namespace UnityEngine
 		public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float Repeat(float t, float length) { return Clamp(t - (float)Math.Floor(t / length) * length, 0f, length); }
+	}
+
+	public static class Random
+	{
+		static readonly System.Random random = new System.Random();
+
+		/// <summary>min inclusive, max exclusive; min when the range is empty.</summary>
+		public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
 	}
 }

@@ -1,0 +1,17 @@
+namespace Galmeza
+{
+	public class MasterDataLegendia : MsgPackData<MasterDataLegendia, MLegendia>
+	{
+		private MasterDataLegendia()
+		{
+		}
+
+		/// <summary>
+		/// The first legendia whose lgdId is id, or null.
+		/// </summary>
+		public static MLegendia GetLegendiaData(long id)
+		{
+			return Instance.item.Find(x => x.lgdId == id);
+		}
+	}
+}
