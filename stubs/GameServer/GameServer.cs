@@ -1,0 +1,199 @@
+// Stand-in for the game server (the project's own server, which is not part of this client). A
+// small HTTP server on 127.0.0.1: each request is a POST of JSON to /ClassName/methodName, as the
+// client's Api sends it. Each session (cookie) is one user, who starts with a copy of the seed
+// file's cards, legendia and decks. The record store and the client log keep what they get; the
+// battle routes answer from the request and the seed's stages, and refuse an unknown stage, a deck
+// the user lacks or a battle that is not under way; any other route answers an empty form.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace GameServer
+{
+	public sealed class GameServer : IDisposable
+	{
+		/// <summary>The client's ErrorTypeConst values for a refused battle, and its ErrorFlag.SystemComplete.</summary>
+		const int ErrBattleDeckCard = 203, ErrBattleFinish = 205, ErrBattleRestart = 206, ErrBattleNoData = 207;
+		const int SystemComplete = 1;
+		const int BattleClear = 1;
+
+		sealed class User
+		{
+			public readonly Dictionary<string, string> records = new Dictionary<string, string>();
+			public readonly List<string> logs = new List<string>();
+			public JObject data;
+			public JObject battle;
+		}
+
+		sealed class Refusal : Exception
+		{
+			public readonly int errorType;
+			public Refusal(int errorType, string message) : base(message) { this.errorType = errorType; }
+		}
+
+		readonly HttpListener listener = new HttpListener();
+		readonly JObject seed;
+		readonly Dictionary<string, User> users = new Dictionary<string, User>();
+
+		public readonly string Url;
+
+		public GameServer(int port, string seedPath)
+		{
+			seed = JObject.Parse(File.ReadAllText(seedPath));
+			Url = "http://127.0.0.1:" + port + "/";
+			listener.Prefixes.Add(Url);
+		}
+
+		/// <summary>What each user has sent to registClientLog, for a look from outside.</summary>
+		public IEnumerable<string> ClientLogs
+		{
+			get { lock (users) return users.Values.SelectMany(u => u.logs).ToList(); }
+		}
+
+		public void Start()
+		{
+			listener.Start();
+			listener.BeginGetContext(OnContext, null);
+		}
+
+		public void Dispose()
+		{
+			listener.Close();
+		}
+
+		void OnContext(IAsyncResult result)
+		{
+			HttpListenerContext context;
+			try
+			{
+				context = listener.EndGetContext(result);
+				listener.BeginGetContext(OnContext, null);
+			}
+			catch (Exception e) when (e is ObjectDisposedException || e is HttpListenerException)
+			{
+				return;
+			}
+			string reply;
+			int status = 200;
+			try
+			{
+				string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+				JObject request = body.Length > 0 ? JObject.Parse(body) : new JObject();
+				lock (users)
+				{
+					reply = Handle(SessionUser(context), context.Request.Url.AbsolutePath.Trim('/'), request).ToString(Formatting.None);
+				}
+			}
+			catch (Refusal refusal)
+			{
+				status = 400;
+				reply = new JObject { ["errorFlag"] = SystemComplete, ["errorType"] = refusal.errorType, ["errorTitle"] = "エラー", ["errorMessage"] = refusal.Message }.ToString(Formatting.None);
+			}
+			byte[] bytes = Encoding.UTF8.GetBytes(reply);
+			context.Response.StatusCode = status;
+			context.Response.ContentType = "application/json";
+			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+			context.Response.Close();
+		}
+
+		User SessionUser(HttpListenerContext context)
+		{
+			string session = context.Request.Cookies["session"]?.Value;
+			if (session == null || !users.ContainsKey(session))
+			{
+				session = Guid.NewGuid().ToString("N");
+				users[session] = new User { data = (JObject)seed.DeepClone() };
+				context.Response.AppendCookie(new Cookie("session", session, "/"));
+			}
+			return users[session];
+		}
+
+		JObject Handle(User user, string route, JObject request)
+		{
+			switch (route)
+			{
+				case "UserAction/showUserRecord":
+					return Records(user);
+				case "UserAction/addUserRecord":
+					user.records[(string)request["type"]] = (string)request["value"];
+					return Records(user);
+				case "UserAction/registClientLog":
+					user.logs.Add((string)request["clientLog"]);
+					return new JObject();
+				case "BattleAction/registBattleStart":
+					JObject stage = Stage(user, (int)request["stageId"]);
+					int deckId = (int)request["deckId"];
+					JToken deck = ((JArray)user.data["decks"]).FirstOrDefault(d => deckId == 0 || (int)d["deckId"] == deckId);
+					if (deck == null) throw new Refusal(ErrBattleDeckCard, "The user has no deck " + deckId + ".");
+					user.battle = new JObject { ["stageId"] = stage["stageId"], ["deckId"] = deck["deckId"] };
+					return BattleForm(user, stage);
+				case "BattleAction/registBattleRestart":
+					return BattleForm(user, Battle(user, request, ErrBattleRestart));
+				case "BattleAction/registBattleClear":
+					JObject cleared = Battle(user, request, ErrBattleFinish);
+					user.battle = null;
+					JToken bonus = (int)request["battleFlag"] == BattleClear ? cleared["clearBonus"] : new JArray();
+					return new JObject { ["battleClearDto"] = new JObject { ["listStageClearBonusDto"] = bonus } };
+				default:
+					return new JObject();
+			}
+		}
+
+		static JObject Records(User user)
+		{
+			return new JObject { ["userInfo"] = JsonConvert.SerializeObject(user.records) };
+		}
+
+		static JObject Stage(User user, int stageId)
+		{
+			JToken stage = ((JArray)user.data["stages"]).FirstOrDefault(s => (int)s["stageId"] == stageId);
+			if (stage == null) throw new Refusal(ErrBattleNoData, "There is no stage " + stageId + ".");
+			return (JObject)stage;
+		}
+
+		/// <summary>The stage of the battle under way, which must be the one the request names.</summary>
+		static JObject Battle(User user, JObject request, int errorType)
+		{
+			int stageId = (int)request["stageId"];
+			if (user.battle == null || (int)user.battle["stageId"] != stageId) throw new Refusal(errorType, "No battle on stage " + stageId + " is under way.");
+			return Stage(user, stageId);
+		}
+
+		static JObject BattleForm(User user, JObject stage)
+		{
+			var waves = new JArray(stage["waves"].Select(wave => new JObject { ["listEnemyDto"] = wave }));
+			return new JObject
+			{
+				["battleStartDto"] = new JObject { ["stageId"] = user.battle["stageId"], ["deckId"] = user.battle["deckId"], ["listBattleDto"] = waves },
+				["battleUserDto"] = new JObject
+				{
+					["listUserCardDto"] = user.data["cards"],
+					["listUserLgdDto"] = user.data["legendia"],
+					["listUserDeckDto"] = user.data["decks"],
+				},
+			};
+		}
+	}
+
+	public static class Program
+	{
+		/// <summary>Runs the server on the port GALMEZA_SERVER_PORT (8620 when unset) with the seed
+		/// file given as the first argument (seed.json beside the program when none) until stopped.</summary>
+		public static void Main(string[] args)
+		{
+			int port = int.Parse(Environment.GetEnvironmentVariable("GALMEZA_SERVER_PORT") ?? "8620");
+			string seedPath = args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "seed.json");
+			using (var server = new GameServer(port, seedPath))
+			{
+				server.Start();
+				Console.WriteLine("Game server stand-in on " + server.Url);
+				System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+			}
+		}
+	}
+}
