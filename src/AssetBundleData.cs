@@ -11,5 +11,6 @@ namespace Galmeza
 	{
 		public string assetBundleName;
 		public List<IncludeAssetData> includeAssets = new List<IncludeAssetData>();
+		public List<string> dependencies = new List<string>();
 	}
 }

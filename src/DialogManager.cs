@@ -68,9 +68,8 @@ namespace Galmeza
             if (execCoroutine == null)
             {
                 var com = commandQueue[0];
-                // The coroutine is started before RemoveAt. If it finishes in the same frame,
-                // execCoroutine is set back to null and then overwritten with the finished handle,
-                // which can leave it non-null.
+                // The coroutine is started before RemoveAt. It clears execCoroutine no earlier than
+                // the next frame, after this assignment.
                 execCoroutine = StartCoroutine(ExecCommand(com));
                 commandQueue.RemoveAt(0);
             }
@@ -102,6 +101,7 @@ namespace Galmeza
             }
             // When the name is not registered or the command is unknown, this still clears the
             // slot so the queue keeps going.
+            yield return null;
             execCoroutine = null;
         }
 

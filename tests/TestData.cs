@@ -21,6 +21,16 @@ public sealed class TestData : IDisposable
 		Environment.SetEnvironmentVariable("GALMEZA_DATA_PATH", Root);
 	}
 
+	/// <summary>The sample master files that ship with the example.</summary>
+	public TestData Sample()
+	{
+		foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "../../../../example/data/master")))
+		{
+			File.Copy(file, Path.Combine(Root, "master", Path.GetFileName(file)), true);
+		}
+		return this;
+	}
+
 	public TestData Master<T>(string label, params T[] rows)
 	{
 		byte[] bytes = MessagePackSerializer.Serialize(rows, ContractlessStandardResolver.Options);

@@ -1,9 +1,10 @@
 // Stand-in for the game server (the project's own server, which is not part of this client). A
 // small HTTP server on 127.0.0.1: each request is a POST of JSON to /ClassName/methodName, as the
 // client's Api sends it. Each session (cookie) is one user, who starts with a copy of the seed
-// file's cards, legendia and decks. The record store and the client log keep what they get; the
-// battle routes answer from the request and the seed's stages, and refuse an unknown stage, a deck
-// the user lacks or a battle that is not under way; any other route answers an empty form.
+// file's profile, items, friends, chat settings, records, cards, legendia and decks. Login keeps its time;
+// the record store and the client log keep what they get; the battle routes answer from the
+// request and the seed's stages, and refuse an unknown stage, a deck the user lacks or a battle
+// that is not under way; any other route answers an empty form.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,10 +25,11 @@ namespace GameServer
 
 		sealed class User
 		{
-			public readonly Dictionary<string, string> records = new Dictionary<string, string>();
+			public Dictionary<string, string> records;
 			public readonly List<string> logs = new List<string>();
 			public JObject data;
 			public JObject battle;
+			public long loginTime;
 		}
 
 		sealed class Refusal : Exception
@@ -107,7 +109,9 @@ namespace GameServer
 			if (session == null || !users.ContainsKey(session))
 			{
 				session = Guid.NewGuid().ToString("N");
-				users[session] = new User { data = (JObject)seed.DeepClone() };
+				var user = new User { data = (JObject)seed.DeepClone() };
+				user.records = user.data["records"].ToObject<Dictionary<string, string>>();
+				users[session] = user;
 				context.Response.AppendCookie(new Cookie("session", session, "/"));
 			}
 			return users[session];
@@ -117,6 +121,17 @@ namespace GameServer
 		{
 			switch (route)
 			{
+				case "LoginAction/registLogin":
+					user.loginTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+					return new JObject();
+				case "UserAction/showUserInfo":
+					return new JObject { ["userDto"] = new JObject { ["userName"] = user.data["userName"], ["loginTime"] = user.loginTime } };
+				case "ItemAction/showItemBox":
+					return new JObject { ["listItemDto"] = user.data["items"] };
+				case "FriendAction/showFriend":
+					return new JObject { ["listFriendDto"] = user.data["friends"] };
+				case "ChatAction/showConfig":
+					return (JObject)user.data["chat"];
 				case "UserAction/showUserRecord":
 					return Records(user);
 				case "UserAction/addUserRecord":

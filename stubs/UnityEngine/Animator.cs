@@ -37,6 +37,12 @@ namespace UnityEngine
 			state = new AnimatorStateInfo();
 		}
 
+		/// <summary>Plays the state of the trigger's name, as the controller's transitions would.</summary>
+		public void SetTrigger(string name)
+		{
+			Play(name);
+		}
+
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return state; }
 
 		/// <summary>Advances the state by deltaTime seconds; the player loop calls it every frame.</summary>

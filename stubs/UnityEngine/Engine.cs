@@ -59,6 +59,15 @@ namespace UnityEngine
 	{
 		public static int targetFrameRate = -1;
 
+		/// <summary>The last page opened; a browser is the device's.</summary>
+		internal static string openedUrl;
+
+		/// <summary>True once Quit was called.</summary>
+		internal static bool quit;
+
+		public static void OpenURL(string url) { openedUrl = url; }
+		public static void Quit() { quit = true; }
+
 		/// <summary>From the environment variable GALMEZA_DATA_PATH, else the folder "persistent"
 		/// under the working directory.</summary>
 		public static string persistentDataPath

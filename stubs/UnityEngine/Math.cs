@@ -99,6 +99,7 @@ namespace UnityEngine
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static int Min(int a, int b) { return Math.Min(a, b); }
 		public static int Max(int a, int b) { return Math.Max(a, b); }
+		public static int Clamp(int value, int min, int max) { return value < min ? min : value > max ? max : value; }
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 		public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
@@ -111,5 +112,7 @@ namespace UnityEngine
 
 		/// <summary>min inclusive, max exclusive; min when the range is empty.</summary>
 		public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
+		/// <summary>min and max inclusive.</summary>
+		public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
 	}
 }

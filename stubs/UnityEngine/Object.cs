@@ -123,7 +123,7 @@ namespace UnityEngine
 		{
 			if (t.IsArray) return Serialized(t.GetElementType());
 			if (t.IsGenericType) return t.GetGenericTypeDefinition() == typeof(List<>) && Serialized(t.GetGenericArguments()[0]);
-			return t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || (t.IsClass && t.IsSerializable && !typeof(Delegate).IsAssignableFrom(t));
+			return t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(t));
 		}
 
 		static object CopyValue(object value, Dictionary<Object, Object> map)
@@ -156,6 +156,7 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeSelfValue = true;
 		internal bool dontDestroyOnLoad;
+		internal readonly string sceneName = SceneManagement.SceneManager.Active;
 
 		public GameObject() : this("New Game Object") { }
 

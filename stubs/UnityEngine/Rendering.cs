@@ -57,7 +57,54 @@ namespace UnityEngine
 
 namespace UnityEngine
 {
+	public class Camera : Behaviour
+	{
+		public bool orthographic;
+	}
+
+	public class Texture2D : Object
+	{
+		public int width { get; private set; }
+		public int height { get; private set; }
+
+		public Texture2D(int width, int height)
+		{
+			this.width = width;
+			this.height = height;
+		}
+	}
+
 	public class Sprite : Object
 	{
+		public Texture2D texture { get; private set; }
+		public Rect rect { get; private set; }
+
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
+		{
+			return new Sprite { texture = texture, rect = rect };
+		}
+	}
+
+	/// <summary>Loads assets from the folder GALMEZA_ASSET_PATH (assets/ under the working
+	/// directory when unset), by their path under it. The art is not part of the project: an image
+	/// that is there gives a texture of its size, and art that is not there a blank placeholder of
+	/// the asked type.</summary>
+	public static class Resources
+	{
+		public static T Load<T>(string path) where T : Object
+		{
+			if (typeof(T) != typeof(Texture2D)) return (T)System.Activator.CreateInstance(typeof(T), true);
+			string file = System.IO.Path.Combine(System.Environment.GetEnvironmentVariable("GALMEZA_ASSET_PATH") ?? "assets", path);
+			byte[] header = new byte[24];
+			if (System.IO.File.Exists(file))
+			{
+				using (var stream = System.IO.File.OpenRead(file)) stream.ReadAtLeast(header, header.Length, false);
+			}
+			// A PNG holds its width and height big-endian at bytes 16 and 20.
+			bool png = header[1] == 'P' && header[2] == 'N' && header[3] == 'G';
+			int width = png ? header[16] << 24 | header[17] << 16 | header[18] << 8 | header[19] : 1;
+			int height = png ? header[20] << 24 | header[21] << 16 | header[22] << 8 | header[23] : 1;
+			return (T)(object)new Texture2D(width, height) { name = path };
+		}
 	}
 }

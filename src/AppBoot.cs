@@ -1,0 +1,35 @@
+using System.Collections;
+using UnityEngine;
+
+namespace Galmeza
+{
+	/// <summary>
+	/// The AppBoot scene's script, the start of the program: loads the Resident scene and the
+	/// master data, logs in and fetches the user's records and profile, then goes to the title.
+	/// </summary>
+	public class AppBoot : CustomMonoBehaviour
+	{
+		IEnumerator Start()
+		{
+			bool isResidentLoaded = false;
+			SceneManager.LoadAdditive(SceneID.Resident, () => isResidentLoaded = true);
+			while (!isResidentLoaded) {
+				yield return null;
+			}
+			if (!Data.LoadMaster()) {
+				Debug.LogError("マスターデータの読み込みに失敗しました");
+			}
+
+			bool isLoggedIn = false;
+			RequestQueuePack pack = Api.CreateReqeustQueuePack(() => isLoggedIn = true, error => Debug.LogError(error.errorTitle + ":" + error.errorMessage));
+			Api.AddReqeustQueueData<UserForm>(pack, new RegistLoginDto(), form => { });
+			ServerData.RequestGetDataPack(pack);
+			PlayerManager.LoadUserInfo(pack);
+			Api.StartReqeustQueuePack(pack);
+			while (!isLoggedIn) {
+				yield return null;
+			}
+			SceneChangeManager.SceneChange(SceneID.AppBoot, SceneID.Title);
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace Galmeza
+{
+	/// <summary>
+	/// The BGM of each screen; the label is its cue.
+	/// </summary>
+	public enum BgmID
+	{
+		[Label("bgm_home")]
+		Home,
+	}
+}

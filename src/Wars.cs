@@ -1,0 +1,10 @@
+namespace Galmeza
+{
+	public class Wars
+	{
+		public enum StageDifficulty
+		{
+			NORMAL,
+		}
+	}
+}
