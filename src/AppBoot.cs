@@ -5,7 +5,8 @@ namespace Galmeza
 {
 	/// <summary>
 	/// The AppBoot scene's script, the start of the program: loads the Resident scene and the
-	/// master data, logs in and fetches the user's records and profile, then goes to the title.
+	/// master data, logs in and fetches the user's records, profile, cards and decks, then goes to
+	/// the title.
 	/// </summary>
 	public class AppBoot : CustomMonoBehaviour
 	{
@@ -25,6 +26,7 @@ namespace Galmeza
 			Api.AddReqeustQueueData<UserForm>(pack, new RegistLoginDto(), form => { });
 			ServerData.RequestGetDataPack(pack);
 			PlayerManager.LoadUserInfo(pack);
+			DeckManager.LoadDecks(pack);
 			Api.StartReqeustQueuePack(pack);
 			while (!isLoggedIn) {
 				yield return null;

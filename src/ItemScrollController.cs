@@ -52,6 +52,7 @@ namespace Galmeza {
 
             if ( itemScrollContent == null ) {
                 itemScrollContent = GetComponent<ItemScrollContent>( );
+                itemScrollContent.SetItem = SetItem;
             }
 
             if ( rectTransform == null ) {

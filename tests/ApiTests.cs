@@ -20,7 +20,7 @@ public class ApiTests
 			Api.StartReqeustQueuePack(pack);
 
 			Assert.True(TestServer.RunUntil(() => complete));
-			Assert.Equal(new[] { "add {\"Tutorial_DeckGet\":\"dHJ1ZQ==\",\"a\":\"MQ==\"}", "battle 2", "login" }, order);
+			Assert.Equal(new[] { "add {\"stageid_101\":\"MTAx\",\"a\":\"MQ==\"}", "battle 2", "login" }, order);
 		}
 	}
 
@@ -74,19 +74,19 @@ public class ApiTests
 			int replies = 0;
 			ServerData.RequestGetData(() => replies++);
 			Assert.True(TestServer.RunUntil(() => replies == 1));
-			Assert.Equal(0, ServerData.Get("stageid_101", 0));
-			Assert.True(ServerData.Get("Tutorial_DeckGet", false));
-
-			ServerData.RequestAddData("stageid_101", 101, () => replies++);
-			Assert.True(TestServer.RunUntil(() => replies == 2));
+			Assert.Equal(0, ServerData.Get("stageid_102", 0));
 			Assert.Equal(101, ServerData.Get("stageid_101", 0));
-			Assert.Equal(7, ServerData.Get("stageid_102", 7));
+
+			ServerData.RequestAddData("stageid_102", 102, () => replies++);
+			Assert.True(TestServer.RunUntil(() => replies == 2));
+			Assert.Equal(102, ServerData.Get("stageid_102", 0));
+			Assert.Equal(7, ServerData.Get("stageid_103", 7));
 
 			// Every reply is the user's whole record set, which replaces the cache.
 			ServerData.RequestAddData("Tutorial_DeckGet2", true, () => replies++);
 			ServerData.RequestGetData(() => replies++);
 			Assert.True(TestServer.RunUntil(() => replies == 4));
-			Assert.Equal(101, ServerData.Get("stageid_101", 0));
+			Assert.Equal(102, ServerData.Get("stageid_102", 0));
 			Assert.True(ServerData.Get("Tutorial_DeckGet2", false));
 		}
 	}

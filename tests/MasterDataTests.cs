@@ -29,7 +29,10 @@ public class MasterDataTests
 			.Master<MVGadget>("MVGadget")
 			.Master<MVGadgetEffect>("MVGadgetEffect")
 			.Master<MWeaponMotion>("MWeaponMotion")
-			.Master<MWhiteWord>("MWhiteWord");
+			.Master<MWhiteWord>("MWhiteWord")
+			.Master<MSpecialEffect>("MSpecialEffect")
+			.Master<MAbilityEffect>("MAbilityEffect")
+			.Master<MAbilityEffectText>("MAbilityEffectText");
 	}
 
 	[Fact]

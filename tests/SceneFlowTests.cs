@@ -63,8 +63,9 @@ public class SceneFlowTests
 			Assert.True(TestServer.RunUntil(() => Galmeza.SceneManager.CurrentSceneId == SceneID.Title && !ProgressManager.IsLoading));
 
 			Assert.Equal("Red Striker", MasterDataCard.GetCardData(1000000001).name);
-			Assert.True(ServerData.Get("Tutorial_DeckGet", false));
+			Assert.Equal(101, ServerData.Get("stageid_101", 0));
 			Assert.Equal("Player", PlayerManager.UserName);
+			Assert.Equal("Red Striker", DeckManager.GetUserCardDataFromId(1000000001).mCard.name);
 			Assert.True(PlayerManager.LoginTime > 0);
 			Assert.Contains("AppBootからTitleへ移動", LogManager.getLog());
 			Assert.Null(GameObject.FindObjectOfType(typeof(AppBoot)));

@@ -140,6 +140,12 @@ namespace GameServer
 				case "UserAction/registClientLog":
 					user.logs.Add((string)request["clientLog"]);
 					return new JObject();
+				case "DeckAction/getUserHavingCard":
+					return new JObject { ["listUserCardDto"] = user.data["cards"], ["listUserLegendiaDto"] = user.data["legendia"] };
+				case "DeckAction/getAllDeckInfo":
+					return new JObject { ["listUserDeckDto"] = user.data["decks"] };
+				case "DeckAction/registUserDeck":
+					return new JObject { ["newDeckDto"] = AddDeck(user, (int)request["deckId"]) };
 				case "BattleAction/registBattleStart":
 					JObject stage = Stage(user, (int)request["stageId"]);
 					int deckId = (int)request["deckId"];
@@ -157,6 +163,18 @@ namespace GameServer
 				default:
 					return new JObject();
 			}
+		}
+
+		/// <summary>Gives the user the deck and what the seed grants with it (nothing for a deck it
+		/// does not name).</summary>
+		static JObject AddDeck(User user, int deckId)
+		{
+			JToken grant = ((JArray)user.data["deckGrants"]).FirstOrDefault(g => (int)g["deckId"] == deckId) ?? new JObject { ["cards"] = new JArray(), ["legendia"] = new JArray() };
+			var deck = new JObject { ["deckId"] = deckId, ["mDeckLevelUp"] = new JObject { ["deckId"] = deckId, ["level"] = 1 } };
+			((JArray)user.data["decks"]).Add(deck);
+			foreach (JToken card in grant["cards"]) ((JArray)user.data["cards"]).Add(card.DeepClone());
+			foreach (JToken lgd in grant["legendia"]) ((JArray)user.data["legendia"]).Add(lgd.DeepClone());
+			return new JObject { ["newDeckFlag"] = true, ["userDeckDto"] = deck, ["listUserCardDto"] = grant["cards"], ["listUserLgdDto"] = grant["legendia"] };
 		}
 
 		static JObject Records(User user)

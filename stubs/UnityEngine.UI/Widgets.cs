@@ -46,6 +46,20 @@ namespace UnityEngine.UI
 		}
 	}
 
+	public class ScrollRect : UIBehaviour
+	{
+		public enum MovementType
+		{
+			Unrestricted,
+			Elastic,
+			Clamped,
+		}
+
+		public MovementType movementType = MovementType.Elastic;
+		public Vector2 velocity;
+		public float verticalNormalizedPosition;
+	}
+
 	public class Dropdown : Selectable
 	{
 		public int value;

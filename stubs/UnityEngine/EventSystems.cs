@@ -14,6 +14,7 @@ namespace UnityEngine.EventSystems
 
 	public class UIBehaviour : MonoBehaviour
 	{
+		protected virtual void Start() { }
 	}
 
 	public class EventSystem : UIBehaviour

@@ -215,6 +215,7 @@ namespace UnityEngine
 			return GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
 		}
 
+		/// <summary>This object always, and its children that are active unless includeInactive.</summary>
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
 			var found = new List<T>();
@@ -224,9 +225,11 @@ namespace UnityEngine
 
 		static void Collect<T>(GameObject go, bool includeInactive, List<T> found)
 		{
-			if (!includeInactive && !go.activeInHierarchy) return;
 			found.AddRange(go.components.Where(c => !c.destroyed).OfType<T>());
-			foreach (Transform child in go.transform.children) Collect(child.gameObject, includeInactive, found);
+			foreach (Transform child in go.transform.children)
+			{
+				if (includeInactive || child.gameObject.activeInHierarchy) Collect(child.gameObject, includeInactive, found);
+			}
 		}
 
 		public T GetComponentInParent<T>()

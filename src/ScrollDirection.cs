@@ -1,0 +1,8 @@
+namespace Galmeza
+{
+	public enum ScrollDirection
+	{
+		Vertical,
+		Horizontal,
+	}
+}

@@ -1,0 +1,276 @@
+using System.Collections.Generic;
+using System.Linq;
+using Galmeza;
+using Galmeza.Example;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class CardTests
+{
+	/// <summary>Loads the master data and the user's cards and decks from the server, as the game does.</summary>
+	static void LoadCards()
+	{
+		Data.LoadMaster();
+		bool done = false;
+		RequestQueuePack pack = Api.CreateReqeustQueuePack(() => done = true, null);
+		DeckManager.LoadDecks(pack);
+		ServerData.RequestGetDataPack(pack);
+		Api.StartReqeustQueuePack(pack);
+		Assert.True(TestServer.RunUntil(() => done));
+	}
+
+	static long[] Cids(IEnumerable<UserCardDto> cards)
+	{
+		return cards.Select(x => x.tUserCard.cid).ToArray();
+	}
+
+	/// <summary>A component on a new child of parent, with a Text child for each named field.</summary>
+	static T Widget<T>(GameObject parent, string name, params string[] texts) where T : Component
+	{
+		T widget = Scenes.Part<T>(parent, name);
+		foreach (string field in texts) Host.SetField(widget, field, Scenes.Part<Text>(widget.gameObject, field));
+		return widget;
+	}
+
+	[Fact]
+	public void OwnedCardSubsets()
+	{
+		using (new TestData().Sample())
+		using (new TestServer())
+		{
+			LoadCards();
+			Assert.Equal(new[] { 1000000001L }, Cids(CardUtility.GetFavoriteCardList()));
+			Assert.Equal(new[] { 1000000001L }, Cids(CardUtility.GetSuperSkillCardList()));
+			Assert.Equal(new[] { 1000000002L }, Cids(CardUtility.GetLimitBreakCardList()));
+		}
+	}
+
+	[Fact]
+	public void BrowseFilterSetsTheFilteredCards()
+	{
+		using (new TestData().Sample())
+		using (new TestServer())
+		{
+			LoadCards();
+			TestScenes.Resident();
+			List<UserCardDto> all = DeckManager.GetAllUserCard();
+			var expected = new[] {
+				(101, Cids(Enumerable.Reverse(all))), (102, Cids(all)), (103, new[] { 1000000001L }),
+				(104, new[] { 1000000001L }), (105, new[] { 1000000002L }), (100, Cids(all)) };
+			for (int mode = 0; mode < 6; mode++)
+			{
+				Assert.Null(CardBrowseFilter.FilterUserCard(all, mode));
+				Assert.Equal(expected[mode].Item1, SceneChangeManager.SelectGalmeza);
+				Assert.Equal(expected[mode].Item2, Cids(SceneChangeManager.FilterUserCard));
+			}
+			SceneChangeManager.SelectGalmeza = 0;
+			CardBrowseFilter.FilterUserCard(all, 6);
+			Assert.Equal(0, SceneChangeManager.SelectGalmeza);
+
+			List<UserCardDto> many = Enumerable.Repeat(all[0], 60).ToList();
+			Assert.Equal(50, CardBrowseFilter.NumFilterUserCard(many, 1).Count);
+			Assert.Same(many, CardBrowseFilter.NumFilterUserCard(many, 2));
+			Assert.Same(many, CardBrowseFilter.NumFilterUserCard(many, 9));
+			Assert.Equal("200", CardBrowseFilter.GetNumFilterText(3));
+			Assert.Equal("ALL", CardBrowseFilter.GetNumFilterText(4));
+		}
+	}
+
+	[Fact]
+	public void AutoEditFillsEachTeamWithItsBestCards()
+	{
+		using (new TestData().Sample())
+		using (new TestServer())
+		{
+			LoadCards();
+			// Team 7: the best of 07re and 07res only; team 1: the stage-bonus card first, one card
+			// per character, and a card with neither member flag nor bonus is left out.
+			Assert.Equal(new[] { 1000000071L, 1000000073L, 1000000002L, 1000000001L }, Cids(AutoEditUtility.Edit(new List<int> { 7, 1 }, 101, 2)));
+			Assert.Equal(new[] { 1000000002L, 1000000001L, 1000000071L }, Cids(AutoEditUtility.Edit(new List<int> { 1, 7 }, 101, 3).Take(3)));
+			Assert.Equal(new[] { 1000000071L }, Cids(AutoEditUtility.Edit(new List<int> { 7 }, 101, 1)));
+			Assert.Equal(new[] { 1000000001L, 1000000004L }.Take(1), Cids(AutoEditUtility.Edit(new List<int> { 1 }, 999, 5)));
+		}
+	}
+
+	static DeckCheck BuildDeckCheck()
+	{
+		var root = new GameObject("DeckCheck");
+		root.SetActive(false);
+		AddDeckDialog add = TestScenes.Dialog<AddDeckDialog>("AddDeck");
+		add.transform.SetParent(root.transform);
+		foreach (string text in new[] { "titleText", "cardNoneText", "legendiaNoneText" }) Host.SetField(add, text, Scenes.Part<Text>(add.gameObject, text));
+		foreach (string list in new[] { "card", "legendia" })
+		{
+			GameObject view = Scenes.Part<Transform>(add.gameObject, list + "ListView").gameObject;
+			Host.SetField(add, list + "ListView", view);
+			Host.SetField(add, list + "Area", view);
+			Host.SetField(add, list + "ScrollRect", view.AddComponent<ScrollRect>());
+			Host.SetField(add, list + "Prefab", Scenes.Part<Text>(Scenes.Part<Transform>(view, "Row").gameObject, "Text").transform.parent.gameObject);
+		}
+		NonAddDeckDialog none = TestScenes.Dialog<NonAddDeckDialog>("NonAddDeck");
+		none.transform.SetParent(root.transform);
+		Host.SetField(none, "titleText", Scenes.Part<Text>(none.gameObject, "Title"));
+		// The dialogs are active and closed in the prefab, so their rows can be built before they open.
+		add.gameObject.SetActive(true);
+		none.gameObject.SetActive(true);
+		DeckCheck check = root.AddComponent<DeckCheck>();
+		Host.SetField(check, "addDeckDialog", add);
+		Host.SetField(check, "nonAddDeckDialog", none);
+		root.SetActive(true);
+		return check;
+	}
+
+	[Fact]
+	public void DeckGrantAddsTheDeckAndShowsWhatCame()
+	{
+		using (new TestData().Sample())
+		using (new TestServer())
+		{
+			LoadCards();
+			TestScenes.Resident();
+			DeckCheck check = BuildDeckCheck();
+			AddDeckDialog add = check.GetComponentInChildren<AddDeckDialog>(true);
+			int closed = 0;
+			Assert.False(check.CheckAddDeck(1, () => closed++));
+
+			Assert.True(check.CheckAddDeck(2, () => closed++));
+			Assert.True(TestServer.RunUntil(() => add.EnableTouch));
+			Assert.NotNull(DeckManager.GetDeckData(2));
+			Assert.NotNull(DeckManager.GetUserCardDataFromId(1000000003));
+			Assert.Equal("Yellow Pack　獲得", add.transform.Find("titleText").GetComponent<Text>().text);
+			Text[] rows = add.transform.Find("cardListView").GetComponentsInChildren<Text>().Where(t => t.gameObject.name == "Text" && t.transform.parent.name != "Row").ToArray();
+			Assert.Equal(new[] { "【R】Yellow Scout（No.3）" }, rows.Select(t => t.text));
+			Assert.Equal(TutorialManager.TutorialType.TutorialDeckGet, TutorialManager.current);
+			Assert.True(TestServer.RunUntil(() => ServerData.Get("Tutorial_DeckGet", false)));
+			add.OnClickOk();
+			Assert.True(TestServer.RunUntil(() => closed == 1));
+			Assert.True(check.IsOpen() == false);
+
+			NonAddDeckDialog none = check.GetComponentInChildren<NonAddDeckDialog>(true);
+			Assert.True(check.CheckAddDeck(3, () => closed++));
+			Assert.True(TestServer.RunUntil(() => none.EnableTouch));
+			Assert.Equal("Empty Pack　獲得", none.transform.Find("Title").GetComponent<Text>().text);
+			none.OnClickOk();
+			Assert.True(TestServer.RunUntil(() => closed == 2));
+			TutorialUi.SetEnd(false, true);
+			Object.DestroyImmediate(check.gameObject);
+		}
+	}
+
+	static CommonCardStatusDialigUi BuildCardStatusDialog()
+	{
+		CommonCardStatusDialigUi dialog = TestScenes.Dialog<CommonCardStatusDialigUi>("CardStatus");
+		GameObject go = dialog.gameObject;
+		Host.SetField(dialog, "cardModel", Widget<CardModel>(go, "Model"));
+		Host.SetField(dialog.GetComponentInChildren<CardModel>(true), "image", go.transform.Find("Model").gameObject.AddComponent<Image>());
+		foreach (string text in new[] { "nameText", "galmezaText", "cardNoText" }) Host.SetField(dialog, text, Scenes.Part<Text>(go, text));
+		GameObject recommend = Scenes.Part<Text>(Scenes.Part<Transform>(go, "Recommend").gameObject, "Message").transform.parent.gameObject;
+		Host.SetField(dialog, "recommendField", recommend);
+		Host.SetField(dialog, "notHaving", Scenes.Part<Transform>(go, "NotHaving").gameObject);
+		CardStatusInfoView view = Scenes.Part<CardStatusInfoView>(go, "Info");
+		Host.SetField(dialog, "infoView", view);
+		GameObject area = Scenes.Part<Transform>(view.gameObject, "Area").gameObject;
+		Host.SetField(view, "cardInfoArea", area);
+		Host.SetField(view, "cardInfoScrollRect", area.AddComponent<ScrollRect>());
+		GameObject prefabs = Scenes.Part<Transform>(go, "Prefabs").gameObject;
+		prefabs.SetActive(false);
+		string[] param = { "levelText", "hpText", "atkText", "defText", "spdText" };
+		Host.SetField(view, "baseParamPrefab", Widget<FriendHomeCardParam>(prefabs, "Param", param).gameObject);
+		Host.SetField(view, "baseParamMCardPrefab", Widget<GashaCardBaseParam>(prefabs, "MasterParam", param).gameObject);
+		Host.SetField(view, "abilityPrefab", Widget<AbilityViewDataUi>(prefabs, "Ability", "nameText", "descriptionText").gameObject);
+		Host.SetField(view, "commonSkillPrefab", Widget<GashaSkillVewDataUi>(prefabs, "Skill", "nameText", "descriptionText", "levelText").gameObject);
+		Host.SetField(view, "superSkillPrefab", Widget<GashaSkillVewDataUi>(prefabs, "SuperSkill", "nameText", "descriptionText", "levelText").gameObject);
+		return dialog;
+	}
+
+	[Fact]
+	public void CardDetailShowsParametersAbilitiesAndSkills()
+	{
+		using (new TestData().Sample())
+		using (new TestServer())
+		{
+			LoadCards();
+			TestScenes.Resident();
+			CommonCardStatusDialigUi dialog = BuildCardStatusDialog();
+			Transform area = dialog.transform.Find("Info/Area");
+			UserCardDto red = DeckManager.GetUserCardDataFromId(1000000001);
+			dialog.Initialize(red, false);
+			dialog.OpenDialog();
+			Assert.True(TestServer.RunUntil(() => dialog.EnableTouch));
+
+			Assert.Equal("Red Striker(Red of team 1) No.1", dialog.transform.Find("nameText").GetComponent<Text>().text);
+			Assert.Equal("Team One", dialog.transform.Find("galmezaText").GetComponent<Text>().text);
+			Assert.Equal(new[] { "Param(Clone)", "Ability(Clone)", "SuperSkill(Clone)" }, Enumerable.Range(0, area.childCount).Select(i => area.GetChild(i).name));
+			Assert.Equal("10/50", area.GetChild(0).Find("levelText").GetComponent<Text>().text);
+			Assert.Equal(((int)(80 + 160 * 9 / 49f)).ToString(), area.GetChild(0).Find("atkText").GetComponent<Text>().text);
+			Assert.Equal("Vanguard", area.GetChild(1).Find("nameText").GetComponent<Text>().text);
+			Assert.Equal("Lv.2", area.GetChild(2).Find("levelText").GetComponent<Text>().text);
+			Assert.False(dialog.transform.Find("NotHaving").gameObject.activeSelf);
+
+			bool closed = false;
+			UserCardDto unowned = new UserCardDto { tUserCard = new TUserCard { cid = 1000000003 }, mCard = MasterDataCard.GetCardData(1000000003), mCharacter = red.mCharacter, mGalmeza = red.mGalmeza };
+			SceneChangeManager.gashaRecommendCardList = new List<RecommendCardDto> { new RecommendCardDto { cid = 1000000003, msg = "Fast scout" } };
+			dialog.Initialize(unowned, true, () => closed = true);
+			Host.RunFrame();
+			Assert.Equal(new[] { "MasterParam(Clone)" }, Enumerable.Range(0, area.childCount).Select(i => area.GetChild(i).name));
+			Assert.Equal("450～1300", area.GetChild(0).Find("hpText").GetComponent<Text>().text);
+			Assert.True(dialog.transform.Find("NotHaving").gameObject.activeSelf);
+			Assert.Equal("Fast scout", dialog.transform.Find("Recommend/Message").GetComponent<Text>().text);
+			dialog.OnClickClose();
+			Assert.True(closed);
+			SceneChangeManager.gashaRecommendCardList = new List<RecommendCardDto>();
+			Object.DestroyImmediate(dialog.gameObject);
+		}
+	}
+
+	[Fact]
+	public void CardListFillsIconsWithLabelsAndStageBonus()
+	{
+		using (new TestData().Sample())
+		using (new TestServer())
+		{
+			LoadCards();
+			TestScenes.Resident();
+			SceneChangeManager.CurrentStageIndex = 101;
+			var scroll = new GameObject("Scroll", typeof(ScrollRect));
+			var content = new GameObject("Content", typeof(RectTransform));
+			content.SetActive(false);
+			content.transform.SetParent(scroll.transform);
+			ItemScrollContent items = content.AddComponent<ItemScrollContent>();
+			items.colNum = 3;
+			GameObject prefabs = Scenes.Part<Transform>(scroll, "Prefabs").gameObject;
+			prefabs.SetActive(false);
+			var item = new GameObject("Item", typeof(RectTransform));
+			item.transform.SetParent(prefabs.transform);
+			CardIcon icon = Widget<CardIcon>(item, "Icon", "nameText", "setText");
+			foreach (string mark in new[] { "favoriteMark", "specialEffect", "setLabel" }) Host.SetField(icon, mark, Scenes.Part<Transform>(icon.gameObject, mark).gameObject);
+			Host.SetField(items, "itemPrefab", item.GetComponent<RectTransform>());
+			Host.SetField(items, "instantiateItemCount", 9);
+			CardBrowseIconManager manager = content.AddComponent<CardBrowseIconManager>();
+			CardBrowseItemScrollController controller = content.AddComponent<CardBrowseItemScrollController>();
+			Host.SetField(controller, "iconManager", manager);
+			content.SetActive(true);
+
+			List<UserCardDto> cards = DeckManager.GetAllUserCard();
+			manager.Initialize(CardBrowseManager.Mode.Favorite, cards, new List<UserCardDto> { cards[3], cards[0] });
+			controller.Initialize(cards.Count);
+			CardIcon[] icons = items.itemRectList.Select(r => r.GetComponentInChildren<CardIcon>(true)).ToArray();
+			Assert.Equal(cards.Select(c => c.mCard.strCid), icons.Take(cards.Count).Select(i => i.gameObject.name));
+			Assert.All(icons.Skip(cards.Count), i => Assert.False(i.transform.parent.gameObject.activeSelf));
+			Assert.Equal("公開設定2", icons[0].transform.Find("setText").GetComponent<Text>().text);
+			Assert.Equal("公開設定1", icons[3].transform.Find("setText").GetComponent<Text>().text);
+			Assert.False(icons[1].transform.Find("setLabel").gameObject.activeSelf);
+			Assert.Equal(new[] { 1, 3 }, Enumerable.Range(0, cards.Count).Where(i => icons[i].transform.Find("specialEffect").gameObject.activeSelf));
+			Assert.True(icons[0].transform.Find("favoriteMark").gameObject.activeSelf);
+			Assert.Equal(new Vector2(100, -100), items.itemRectList[4].anchoredPosition);
+			Assert.Equal(300f, content.GetComponent<RectTransform>().sizeDelta.y);
+
+			manager.selectedCardList.Clear();
+			controller.UpdateSetStateAllActive();
+			Assert.False(icons[0].transform.Find("setLabel").gameObject.activeSelf);
+			SceneChangeManager.CurrentStageIndex = 0;
+			Object.DestroyImmediate(scroll);
+		}
+	}
+}
