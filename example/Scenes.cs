@@ -60,10 +60,10 @@ namespace Galmeza.Example
 			root.SetActive(true);
 		}
 
-		/// <summary>A child object of parent holding T (its transform when T is Transform).</summary>
+		/// <summary>A child object of parent holding T (its transform when T is a Transform).</summary>
 		public static T Part<T>(GameObject parent, string name) where T : Component
 		{
-			var go = new GameObject(name);
+			var go = typeof(Transform).IsAssignableFrom(typeof(T)) ? new GameObject(name, typeof(T)) : new GameObject(name);
 			go.transform.SetParent(parent.transform, false);
 			return go.GetComponent<T>() ?? go.AddComponent<T>();
 		}

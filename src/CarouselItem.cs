@@ -68,6 +68,7 @@ namespace Galmeza
             tweenPosition.from = windowLocater.localPosition;
             tweenPosition.to = rightLocater.localPosition;
             tweenPosition.Reset();
+            tweenPosition.onFinished.RemoveAllListeners();
             tweenPosition.onFinished.AddListener(() =>
             {
                 // Listeners are cleared before the second stage is queued, so this stage's handler
@@ -86,8 +87,7 @@ namespace Galmeza
                 tweenPosition.Reset();
                 tweenPosition.duration = 0.1f;
                 tweenPosition.enabled = true;
-                // This listener is never removed here; the next arrow press clears it when its
-                // first stage finishes.
+                // The next arrow press clears this listener before it adds its own.
                 tweenPosition.onFinished.AddListener(() =>
                 {
                     if (OnMoveFinishEvent != null)
@@ -105,11 +105,9 @@ namespace Galmeza
         //右矢印押下
         public void OnClickRightArrow()
         {
-            // The right arrow checks the left-arrow gate event; OnClickRightArrowEvent is never
-            // called.
-            if (OnClickLeftArrowEvent != null)
+            if (OnClickRightArrowEvent != null)
             {
-                if (!OnClickLeftArrowEvent())
+                if (!OnClickRightArrowEvent())
                 {
                     return;
                 }
@@ -120,6 +118,7 @@ namespace Galmeza
             // right.
             tweenPosition.to = leftLocater.localPosition;
             tweenPosition.Reset();
+            tweenPosition.onFinished.RemoveAllListeners();
             tweenPosition.onFinished.AddListener(() =>
             {
                 tweenPosition.onFinished.RemoveAllListeners();

@@ -13,5 +13,13 @@ namespace Galmeza
 		{
 			return Instance.item.Find(x => x.lgdId == id);
 		}
+
+		/// <summary>
+		/// The first legendia whose number (lgdNo) is no, or null.
+		/// </summary>
+		public static MLegendia GetLegendiaDataFromNo(int no)
+		{
+			return Instance.item.Find(x => x.lgdNo == no);
+		}
 	}
 }

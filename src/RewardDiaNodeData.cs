@@ -105,7 +105,7 @@ namespace Galmeza
 					termsObject.transform.localScale = Vector3.one;
 					termsObject.SetActive (true);
 					var termsDiaObj = termsObject.GetComponent<TermsDiaNodeData>();
-					termsDiaObj.Initialize (int.Parse (termsList [i]), OnClickDiaEvent);
+					termsDiaObj.Initialize (int.Parse (termsList [i].Replace ("No.", "")), OnClickDiaEvent);
 					addTermsObject.Add (termsObject);
                 }
 			}
@@ -116,6 +116,7 @@ namespace Galmeza
 				// クリア済みで受取ボタン表示
 				case 2:
 					getButton.gameObject.SetActive(false);
+					missionStatus.SetActive(true);
 					missionStatus.GetComponentInChildren<Text>().text = "受取済";
 					break;
 				case 1:
@@ -125,6 +126,7 @@ namespace Galmeza
 				// クリア前
 				case 0:
 					getButton.gameObject.SetActive(false);
+					missionStatus.SetActive(true);
 					missionStatus.GetComponentInChildren<Text>().text = "進行中";
 					break;
 			}

@@ -25,14 +25,6 @@ public class CardTests
 		return cards.Select(x => x.tUserCard.cid).ToArray();
 	}
 
-	/// <summary>A component on a new child of parent, with a Text child for each named field.</summary>
-	static T Widget<T>(GameObject parent, string name, params string[] texts) where T : Component
-	{
-		T widget = Scenes.Part<T>(parent, name);
-		foreach (string field in texts) Host.SetField(widget, field, Scenes.Part<Text>(widget.gameObject, field));
-		return widget;
-	}
-
 	[Fact]
 	public void OwnedCardSubsets()
 	{
@@ -162,7 +154,7 @@ public class CardTests
 	{
 		CommonCardStatusDialigUi dialog = TestScenes.Dialog<CommonCardStatusDialigUi>("CardStatus");
 		GameObject go = dialog.gameObject;
-		Host.SetField(dialog, "cardModel", Widget<CardModel>(go, "Model"));
+		Host.SetField(dialog, "cardModel", TestScenes.Widget<CardModel>(go, "Model"));
 		Host.SetField(dialog.GetComponentInChildren<CardModel>(true), "image", go.transform.Find("Model").gameObject.AddComponent<Image>());
 		foreach (string text in new[] { "nameText", "galmezaText", "cardNoText" }) Host.SetField(dialog, text, Scenes.Part<Text>(go, text));
 		GameObject recommend = Scenes.Part<Text>(Scenes.Part<Transform>(go, "Recommend").gameObject, "Message").transform.parent.gameObject;
@@ -176,11 +168,11 @@ public class CardTests
 		GameObject prefabs = Scenes.Part<Transform>(go, "Prefabs").gameObject;
 		prefabs.SetActive(false);
 		string[] param = { "levelText", "hpText", "atkText", "defText", "spdText" };
-		Host.SetField(view, "baseParamPrefab", Widget<FriendHomeCardParam>(prefabs, "Param", param).gameObject);
-		Host.SetField(view, "baseParamMCardPrefab", Widget<GashaCardBaseParam>(prefabs, "MasterParam", param).gameObject);
-		Host.SetField(view, "abilityPrefab", Widget<AbilityViewDataUi>(prefabs, "Ability", "nameText", "descriptionText").gameObject);
-		Host.SetField(view, "commonSkillPrefab", Widget<GashaSkillVewDataUi>(prefabs, "Skill", "nameText", "descriptionText", "levelText").gameObject);
-		Host.SetField(view, "superSkillPrefab", Widget<GashaSkillVewDataUi>(prefabs, "SuperSkill", "nameText", "descriptionText", "levelText").gameObject);
+		Host.SetField(view, "baseParamPrefab", TestScenes.Widget<FriendHomeCardParam>(prefabs, "Param", param).gameObject);
+		Host.SetField(view, "baseParamMCardPrefab", TestScenes.Widget<GashaCardBaseParam>(prefabs, "MasterParam", param).gameObject);
+		Host.SetField(view, "abilityPrefab", TestScenes.Widget<AbilityViewDataUi>(prefabs, "Ability", "nameText", "descriptionText").gameObject);
+		Host.SetField(view, "commonSkillPrefab", TestScenes.Widget<GashaSkillVewDataUi>(prefabs, "Skill", "nameText", "descriptionText", "levelText").gameObject);
+		Host.SetField(view, "superSkillPrefab", TestScenes.Widget<GashaSkillVewDataUi>(prefabs, "SuperSkill", "nameText", "descriptionText", "levelText").gameObject);
 		return dialog;
 	}
 
@@ -243,7 +235,7 @@ public class CardTests
 			prefabs.SetActive(false);
 			var item = new GameObject("Item", typeof(RectTransform));
 			item.transform.SetParent(prefabs.transform);
-			CardIcon icon = Widget<CardIcon>(item, "Icon", "nameText", "setText");
+			CardIcon icon = TestScenes.Widget<CardIcon>(item, "Icon", "nameText", "setText");
 			foreach (string mark in new[] { "favoriteMark", "specialEffect", "setLabel" }) Host.SetField(icon, mark, Scenes.Part<Transform>(icon.gameObject, mark).gameObject);
 			Host.SetField(items, "itemPrefab", item.GetComponent<RectTransform>());
 			Host.SetField(items, "instantiateItemCount", 9);

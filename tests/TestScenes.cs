@@ -34,4 +34,17 @@ public static class TestScenes
 	{
 		ResidentRoot.RootResindentTrans.Find(path).GetComponent<Button>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
 	}
+
+	/// <summary>A component on a new child of parent, with a Text child for each named field.</summary>
+	public static T Widget<T>(GameObject parent, string name, params string[] texts) where T : Component
+	{
+		T widget = Scenes.Part<T>(parent, name);
+		foreach (string field in texts) Host.SetField(widget, field, Scenes.Part<Text>(widget.gameObject, field));
+		return widget;
+	}
+
+	public static GameObject Child(GameObject parent, string name)
+	{
+		return Scenes.Part<Transform>(parent, name).gameObject;
+	}
 }

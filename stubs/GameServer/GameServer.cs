@@ -1,7 +1,8 @@
 // Stand-in for the game server (the project's own server, which is not part of this client). A
 // small HTTP server on 127.0.0.1: each request is a POST of JSON to /ClassName/methodName, as the
 // client's Api sends it. Each session (cookie) is one user, who starts with a copy of the seed
-// file's profile, items, friends, chat settings, records, cards, legendia and decks. Login keeps its time;
+// file's profile, items, friends, chat settings, records, cards, legendia, decks, party, events and
+// clears. Login keeps its time; joining a party and clearing a stage change them;
 // the record store and the client log keep what they get; the battle routes answer from the
 // request and the seed's stages, and refuse an unknown stage, a deck the user lacks or a battle
 // that is not under way; any other route answers an empty form.
@@ -146,6 +147,18 @@ namespace GameServer
 					return new JObject { ["listUserDeckDto"] = user.data["decks"] };
 				case "DeckAction/registUserDeck":
 					return new JObject { ["newDeckDto"] = AddDeck(user, (int)request["deckId"]) };
+				case "DeckAction/showFavoriteFormation":
+					List<JToken> favorites = ((JArray)user.data["favoriteCids"]).Select(cid => user.data["cards"].First(c => (long)c["tUserCard"]["cid"] == (long)cid)).ToList();
+					return new JObject { ["favoriteFormationDto"] = new JObject { ["leaderCard"] = favorites.FirstOrDefault(), ["listUserCardDto"] = new JArray(favorites) } };
+				case "DeckAction/showGreeting":
+					return new JObject { ["greeting"] = user.data["greeting"] };
+				case "PartyAction/showSelectionParty":
+					return new JObject { ["selectionPartyDto"] = user.data["selectionParty"] };
+				case "PartyAction/registUserParty":
+					user.data["selectionParty"]["userPartyId"] = request["partyId"];
+					return new JObject { ["selectionPartyDto"] = user.data["selectionParty"], ["message"] = "陣営" + request["partyId"] + "に参戦しました" };
+				case "BattleAction/showOpenEvent":
+					return new JObject { ["openEventDto"] = new JObject { ["listEventDto"] = user.data["events"], ["listClearStageDto"] = user.data["clears"] } };
 				case "BattleAction/registBattleStart":
 					JObject stage = Stage(user, (int)request["stageId"]);
 					int deckId = (int)request["deckId"];
@@ -158,8 +171,14 @@ namespace GameServer
 				case "BattleAction/registBattleClear":
 					JObject cleared = Battle(user, request, ErrBattleFinish);
 					user.battle = null;
-					JToken bonus = (int)request["battleFlag"] == BattleClear ? cleared["clearBonus"] : new JArray();
-					return new JObject { ["battleClearDto"] = new JObject { ["listStageClearBonusDto"] = bonus } };
+					if ((int)request["battleFlag"] != BattleClear) return new JObject { ["battleClearDto"] = new JObject() };
+					JObject record = JObject.Parse((string)request["battleRecord"] ?? "{}");
+					((JArray)user.data["clears"]).Add(new JObject
+					{
+						["stageId"] = cleared["stageId"],
+						["clearTime"] = (long)((double?)record["CLEAR_TIME"] * 1000 ?? 0),
+					});
+					return new JObject { ["battleClearDto"] = new JObject { ["listStageClearBonusDto"] = cleared["clearBonus"] } };
 				default:
 					return new JObject();
 			}
