@@ -7,19 +7,18 @@ namespace Galmeza
 	/// </summary>
 	public static class AtomSoundManager
 	{
-		internal static readonly AtomSource bgm = new AtomSource();
-		internal static readonly AtomSource se = new AtomSource();
+		internal static readonly AtomSource bgm = new AtomSource(1);
+		internal static readonly AtomSource se = new AtomSource(32);
 
 		/// <summary>
 		/// Plays the BGM cue in place of the one playing; no cue stops the BGM.
 		/// </summary>
 		public static void PlayBgm(string cue)
 		{
-			if (string.IsNullOrEmpty(cue)) {
-				bgm.Stop();
-				return;
+			bgm.Stop();
+			if (!string.IsNullOrEmpty(cue)) {
+				bgm.Play(cue);
 			}
-			bgm.Play(cue);
 		}
 
 		/// <summary>

@@ -1,22 +1,34 @@
 // Stand-in for the sound middleware that AtomSoundManager plays through (a device-level library that
-// no registry serves). A source plays cues by name; nothing sounds, and the source keeps the cue it
-// is playing.
+// no registry serves). A source plays cues by name on a pool of voices; nothing sounds, and the
+// source keeps the cues it is playing, a new cue taking the oldest voice when all are busy.
+using System.Collections.Generic;
+
 namespace Atom
 {
 	public class AtomSource
 	{
-		public string Cue { get; private set; }
-		public bool IsPlaying { get; private set; }
+		readonly List<string> cues = new List<string>();
+		readonly int voices;
+
+		public AtomSource(int voices)
+		{
+			this.voices = voices;
+		}
+
+		/// <summary>The cues playing, oldest first.</summary>
+		public IReadOnlyList<string> Cues { get { return cues; } }
+		public string Cue { get { return cues.Count == 0 ? null : cues[cues.Count - 1]; } }
+		public bool IsPlaying { get { return cues.Count > 0; } }
 
 		public void Play(string cue)
 		{
-			Cue = cue;
-			IsPlaying = true;
+			if (cues.Count == voices) cues.RemoveAt(0);
+			cues.Add(cue);
 		}
 
 		public void Stop()
 		{
-			IsPlaying = false;
+			cues.Clear();
 		}
 	}
 }

@@ -28,3 +28,18 @@ namespace UnityEngine
 		}
 	}
 }
+
+namespace UnityEngine
+{
+	/// <summary>An editor menu entry; the player has no editor.</summary>
+	[AttributeUsage(AttributeTargets.Method)]
+	public sealed class ContextMenu : Attribute
+	{
+		public readonly string itemName;
+
+		public ContextMenu(string itemName)
+		{
+			this.itemName = itemName;
+		}
+	}
+}

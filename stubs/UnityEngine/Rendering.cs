@@ -26,10 +26,27 @@ namespace UnityEngine
 	{
 		public Shader shader;
 		public Color color = Color.white;
+		public int renderQueue = -1;
+		internal readonly Dictionary<string, string> tags = new Dictionary<string, string>();
 
 		public Material(Shader shader)
 		{
 			this.shader = shader;
+		}
+
+		/// <summary>A copy of the material, as Renderer.materials makes for its renderer.</summary>
+		public Material(Material source)
+		{
+			shader = source.shader;
+			color = source.color;
+			renderQueue = source.renderQueue;
+			foreach (var tag in source.tags) tags[tag.Key] = tag.Value;
+			name = source.name;
+		}
+
+		public string GetTag(string tag, bool searchFallbacks)
+		{
+			return tags.TryGetValue(tag, out string value) ? value : "";
 		}
 
 		public bool SetPass(int pass) { return true; }
@@ -57,6 +74,64 @@ namespace UnityEngine
 
 namespace UnityEngine
 {
+	/// <summary>Holds the materials it would draw with; Renderer.materials gives this renderer's
+	/// own copies, made on first use, as the engine does.</summary>
+	public class Renderer : Component
+	{
+		public Material[] sharedMaterials = new Material[0];
+		bool instanced;
+
+		public Material sharedMaterial
+		{
+			get { return sharedMaterials.Length == 0 ? null : sharedMaterials[0]; }
+			set { sharedMaterials = new[] { value }; }
+		}
+
+		public Material[] materials
+		{
+			get
+			{
+				if (!instanced)
+				{
+					sharedMaterials = System.Array.ConvertAll(sharedMaterials, m => new Material(m));
+					instanced = true;
+				}
+				return sharedMaterials;
+			}
+		}
+	}
+
+	public class MeshRenderer : Renderer
+	{
+	}
+
+	public class SkinnedMeshRenderer : Renderer
+	{
+		Transform[] boneList = new Transform[0];
+
+		/// <summary>A copy of the bones; set it to change them.</summary>
+		public Transform[] bones
+		{
+			get { return (Transform[])boneList.Clone(); }
+			set { boneList = (Transform[])value.Clone(); }
+		}
+	}
+
+	public static class RenderSettings
+	{
+		public static Rendering.AmbientMode ambientMode;
+		public static Color ambientLight;
+		public static float ambientIntensity = 1f;
+	}
+
+	public class ScriptableObject : Object
+	{
+		public static T CreateInstance<T>() where T : ScriptableObject
+		{
+			return (T)System.Activator.CreateInstance(typeof(T), true);
+		}
+	}
+
 	public class Camera : Behaviour
 	{
 		public bool orthographic;
@@ -106,5 +181,16 @@ namespace UnityEngine
 			int height = png ? header[20] << 24 | header[21] << 16 | header[22] << 8 | header[23] : 1;
 			return (T)(object)new Texture2D(width, height) { name = path };
 		}
+	}
+}
+
+namespace UnityEngine.Rendering
+{
+	public enum AmbientMode
+	{
+		Skybox = 0,
+		Trilight = 1,
+		Flat = 3,
+		Custom = 4,
 	}
 }
