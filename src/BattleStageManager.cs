@@ -7,5 +7,13 @@ namespace Galmeza
 	{
 		public static MStage mStage;
 		public static BattleStartDto info;
+
+		/// <summary>
+		/// True when the battle is one of a co-op quest's room.
+		/// </summary>
+		public static bool IsQuest()
+		{
+			return RealTimeQuestManager.IsQuest();
+		}
 	}
 }

@@ -6,6 +6,7 @@ namespace Galmeza
 	public static class ChatManager
 	{
 		static bool isConsent;
+		internal static readonly System.Collections.Generic.List<string> systemMessages = new System.Collections.Generic.List<string>();
 		static bool isSystemOff;
 
 		/// <summary>
@@ -36,6 +37,16 @@ namespace Galmeza
 		public static bool ChatSystemOff()
 		{
 			return isSystemOff;
+		}
+
+		/// <summary>
+		/// Adds a system message of the quest to the chat log, when flag shows it.
+		/// </summary>
+		public static void CreateQuestSystemMessage(string text, int userId, SystemMessageFlag flag, SystemMessageBoldFlag bold)
+		{
+			if (flag != SystemMessageFlag.HIDE) {
+				systemMessages.Add(text);
+			}
 		}
 	}
 }

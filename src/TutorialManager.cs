@@ -13,6 +13,15 @@ namespace Galmeza
 			TutorialDeckGet2,
 		}
 
+		/// <summary>
+		/// The tutorial stages, in the order they are played.
+		/// </summary>
+		public const int TutorialStageId_Movie1 = 1;
+		public const int TutorialStageId_1 = 2;
+		public const int TutorialStageId_2 = 3;
+		public const int TutorialStageId_3 = 4;
+		public const int TutorialStageId_Movie2 = 5;
+
 		internal static TutorialType? current;
 		static Action endAction;
 
@@ -42,6 +51,39 @@ namespace Galmeza
 		{
 			current = null;
 			endAction = null;
+		}
+
+		public static void TutorialMovieEnd(RequestQueuePack pack)
+		{
+			RegistStep(pack, TutorialStageId_Movie1);
+		}
+
+		public static void TutorialStage1End(RequestQueuePack pack)
+		{
+			RegistStep(pack, TutorialStageId_1);
+		}
+
+		public static void TutorialStage2End(RequestQueuePack pack)
+		{
+			RegistStep(pack, TutorialStageId_2);
+		}
+
+		public static void TutorialStage3End(RequestQueuePack pack)
+		{
+			RegistStep(pack, TutorialStageId_3);
+		}
+
+		public static void TutorialMovie2End(RequestQueuePack pack)
+		{
+			RegistStep(pack, TutorialStageId_Movie2);
+		}
+
+		/// <summary>
+		/// Adds to the pack the request that records the tutorial step (its stage) as finished.
+		/// </summary>
+		static void RegistStep(RequestQueuePack pack, int step)
+		{
+			Api.AddReqeustQueueData<UserForm>(pack, new RegistTutorialDto { step = step }, form => { });
 		}
 	}
 }

@@ -8,18 +8,6 @@ using Xunit;
 
 public class CardTests
 {
-	/// <summary>Loads the master data and the user's cards and decks from the server, as the game does.</summary>
-	static void LoadCards()
-	{
-		Data.LoadMaster();
-		bool done = false;
-		RequestQueuePack pack = Api.CreateReqeustQueuePack(() => done = true, null);
-		DeckManager.LoadDecks(pack);
-		ServerData.RequestGetDataPack(pack);
-		Api.StartReqeustQueuePack(pack);
-		Assert.True(TestServer.RunUntil(() => done));
-	}
-
 	static long[] Cids(IEnumerable<UserCardDto> cards)
 	{
 		return cards.Select(x => x.tUserCard.cid).ToArray();
@@ -31,7 +19,7 @@ public class CardTests
 		using (new TestData().Sample())
 		using (new TestServer())
 		{
-			LoadCards();
+			TestScenes.LoadUser();
 			Assert.Equal(new[] { 1000000001L }, Cids(CardUtility.GetFavoriteCardList()));
 			Assert.Equal(new[] { 1000000001L }, Cids(CardUtility.GetSuperSkillCardList()));
 			Assert.Equal(new[] { 1000000002L }, Cids(CardUtility.GetLimitBreakCardList()));
@@ -44,7 +32,7 @@ public class CardTests
 		using (new TestData().Sample())
 		using (new TestServer())
 		{
-			LoadCards();
+			TestScenes.LoadUser();
 			TestScenes.Resident();
 			List<UserCardDto> all = DeckManager.GetAllUserCard();
 			var expected = new[] {
@@ -75,7 +63,7 @@ public class CardTests
 		using (new TestData().Sample())
 		using (new TestServer())
 		{
-			LoadCards();
+			TestScenes.LoadUser();
 			// Team 7: the best of 07re and 07res only; team 1: the stage-bonus card first, one card
 			// per character, and a card with neither member flag nor bonus is left out.
 			Assert.Equal(new[] { 1000000071L, 1000000073L, 1000000002L, 1000000001L }, Cids(AutoEditUtility.Edit(new List<int> { 7, 1 }, 101, 2)));
@@ -119,7 +107,7 @@ public class CardTests
 		using (new TestData().Sample())
 		using (new TestServer())
 		{
-			LoadCards();
+			TestScenes.LoadUser();
 			TestScenes.Resident();
 			DeckCheck check = BuildDeckCheck();
 			AddDeckDialog add = check.GetComponentInChildren<AddDeckDialog>(true);
@@ -182,7 +170,7 @@ public class CardTests
 		using (new TestData().Sample())
 		using (new TestServer())
 		{
-			LoadCards();
+			TestScenes.LoadUser();
 			TestScenes.Resident();
 			CommonCardStatusDialigUi dialog = BuildCardStatusDialog();
 			Transform area = dialog.transform.Find("Info/Area");
@@ -222,7 +210,7 @@ public class CardTests
 		using (new TestData().Sample())
 		using (new TestServer())
 		{
-			LoadCards();
+			TestScenes.LoadUser();
 			TestScenes.Resident();
 			SceneChangeManager.CurrentStageIndex = 101;
 			var scroll = new GameObject("Scroll", typeof(ScrollRect));

@@ -120,7 +120,7 @@ public class GachaTests
 			ui.InitNormalResult(Card(30, 3, 0));
 			Assert.Equal(new[] { "【H】Red Striker（No.1）", "30" }, new[] { "nameText", "levelText" }.Select(t => root.transform.Find(t).GetComponent<Text>().text));
 			Assert.Equal(new[] { "Ability(Clone)", "SuperSkill(Clone)" }, Enumerable.Range(0, area.transform.childCount).Select(i => area.transform.GetChild(i).name));
-			Assert.Equal("Lv.3/0", area.transform.GetChild(1).Find("levelText").GetComponent<Text>().text);
+			Assert.Equal("Lv.3/5", area.transform.GetChild(1).Find("levelText").GetComponent<Text>().text);
 			Assert.False(root.transform.Find("Message").gameObject.activeSelf);
 
 			ui.InitNormalResult(Card(30, 3, 0), Card(10, 2, 0));

@@ -32,7 +32,8 @@ public class MasterDataTests
 			.Master<MWhiteWord>("MWhiteWord")
 			.Master<MSpecialEffect>("MSpecialEffect")
 			.Master<MAbilityEffect>("MAbilityEffect")
-			.Master<MAbilityEffectText>("MAbilityEffectText");
+			.Master<MAbilityEffectText>("MAbilityEffectText")
+			.Master<MSkillEffect>("MSkillEffect");
 	}
 
 	[Fact]

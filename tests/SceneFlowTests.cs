@@ -140,6 +140,7 @@ public class SceneFlowTests
 	{
 		TestScenes.Resident();
 		SceneChangeManager.PlayBgm(BgmID.Home);
+		SceneChangeManager.ResumeBgm();
 		Assert.Equal("bgm_home", AtomSoundManager.bgm.Cue);
 		AtomSoundManager.PlayBgm("bgm_other");
 		SceneChangeManager.PlayBgm(BgmCue.bgm_home);

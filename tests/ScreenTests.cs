@@ -17,26 +17,13 @@ public class ScreenTests
 		return TestServer.RunUntil(() => Galmeza.SceneManager.CurrentSceneId == next && !ProgressManager.IsLoading && !Galmeza.SceneManager.ChangingScene);
 	}
 
-	static void Prepare()
-	{
-		Data.LoadMaster();
-		TestScenes.Resident();
-		bool done = false;
-		RequestQueuePack pack = Api.CreateReqeustQueuePack(() => done = true, null);
-		DeckManager.LoadDecks(pack);
-		PlayerManager.LoadUserInfo(pack);
-		ServerData.RequestGetDataPack(pack);
-		Api.StartReqeustQueuePack(pack);
-		Assert.True(TestServer.RunUntil(() => done));
-	}
-
 	[Fact]
 	public void PartySelectionLoadsRegistersAndLeaves()
 	{
 		using (new TestData().Sample())
 		using (new TestServer())
 		{
-			Prepare();
+			TestScenes.LoadUser();
 			Host.RegisterScene("SelectParty", () =>
 			{
 				var root = new GameObject("SelectParty");
@@ -86,7 +73,7 @@ public class ScreenTests
 		using (new TestData().Sample())
 		using (new TestServer())
 		{
-			Prepare();
+			TestScenes.LoadUser();
 			Host.RegisterScene("FriendHome", () =>
 			{
 				var root = new GameObject("FriendHome");
@@ -126,7 +113,7 @@ public class ScreenTests
 		using (new TestData().Sample())
 		using (new TestServer())
 		{
-			Prepare();
+			TestScenes.LoadUser();
 			var holder = new GameObject("Rows");
 			ReceiveRewardData reward = TestScenes.Widget<ReceiveRewardData>(holder, "Reward", "rewardText", "rewardDiaText");
 			Host.SetField(reward, "rewardImg", reward.gameObject.AddComponent<Image>());

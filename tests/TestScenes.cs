@@ -18,6 +18,21 @@ public static class TestScenes
 		Host.RunFrame();
 	}
 
+	/// <summary>Loads the master data, the Resident scene and the user's data from the server, as the boot does.</summary>
+	public static void LoadUser()
+	{
+		Data.LoadMaster();
+		Resident();
+		bool done = false;
+		RequestQueuePack pack = Api.CreateReqeustQueuePack(() => done = true, null);
+		DeckManager.LoadDecks(pack);
+		PlayerManager.LoadUserInfo(pack);
+		ServerData.RequestGetDataPack(pack);
+		CooperationQuestManager.ShowUserQuest(pack);
+		Api.StartReqeustQueuePack(pack);
+		Xunit.Assert.True(TestServer.RunUntil(() => done));
+	}
+
 	public static T Dialog<T>(string name) where T : BaseDialogUi
 	{
 		var go = new GameObject(name, typeof(Image));

@@ -16,13 +16,18 @@ public sealed class TestServer : IDisposable
 
 	public TestServer()
 	{
+		Server = new GameServer.GameServer(FreePort(), Path.Combine(AppContext.BaseDirectory, "seed.json"));
+		Server.Start();
+		Environment.SetEnvironmentVariable("GALMEZA_SERVER_URL", Server.Url);
+	}
+
+	public static int FreePort()
+	{
 		var probe = new TcpListener(IPAddress.Loopback, 0);
 		probe.Start();
 		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 		probe.Stop();
-		Server = new GameServer.GameServer(port, Path.Combine(AppContext.BaseDirectory, "seed.json"));
-		Server.Start();
-		Environment.SetEnvironmentVariable("GALMEZA_SERVER_URL", Server.Url);
+		return port;
 	}
 
 	/// <summary>Runs frames until the condition holds, for ten seconds at most.</summary>
@@ -40,6 +45,28 @@ public sealed class TestServer : IDisposable
 	public void Dispose()
 	{
 		Environment.SetEnvironmentVariable("GALMEZA_SERVER_URL", previousUrl);
+		Server.Dispose();
+	}
+}
+
+/// <summary>
+/// The quest server's stand-in on a free loopback port, with the client pointed at it.
+/// </summary>
+public sealed class TestQuestServer : IDisposable
+{
+	public readonly QuestServer.QuestServer Server;
+
+	public TestQuestServer()
+	{
+		int port = TestServer.FreePort();
+		Server = new QuestServer.QuestServer(port, Path.Combine(AppContext.BaseDirectory, "quests.json"));
+		Server.StartAsync().Wait();
+		Environment.SetEnvironmentVariable("GALMEZA_QUEST_SERVER", "127.0.0.1:" + port);
+	}
+
+	public void Dispose()
+	{
+		Environment.SetEnvironmentVariable("GALMEZA_QUEST_SERVER", null);
 		Server.Dispose();
 	}
 }

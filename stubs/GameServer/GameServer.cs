@@ -2,7 +2,8 @@
 // small HTTP server on 127.0.0.1: each request is a POST of JSON to /ClassName/methodName, as the
 // client's Api sends it. Each session (cookie) is one user, who starts with a copy of the seed
 // file's profile, items, friends, chat settings, records, cards, legendia, decks, party, events and
-// clears. Login keeps its time; joining a party and clearing a stage change them;
+// clears. Login keeps its time; joining a party and clearing a stage (which levels the deck up)
+// change them;
 // the record store and the client log keep what they get; the battle routes answer from the
 // request and the seed's stages, and refuse an unknown stage, a deck the user lacks or a battle
 // that is not under way; any other route answers an empty form.
@@ -31,6 +32,7 @@ namespace GameServer
 			public JObject data;
 			public JObject battle;
 			public long loginTime;
+			public int battleDeckId;
 		}
 
 		sealed class Refusal : Exception
@@ -51,6 +53,9 @@ namespace GameServer
 			Url = "http://127.0.0.1:" + port + "/";
 			listener.Prefixes.Add(Url);
 		}
+
+		/// <summary>Every route called, in order, for a look from outside.</summary>
+		public readonly List<string> Routes = new List<string>();
 
 		/// <summary>What each user has sent to registClientLog, for a look from outside.</summary>
 		public IEnumerable<string> ClientLogs
@@ -89,7 +94,9 @@ namespace GameServer
 				JObject request = body.Length > 0 ? JObject.Parse(body) : new JObject();
 				lock (users)
 				{
-					reply = Handle(SessionUser(context), context.Request.Url.AbsolutePath.Trim('/'), request).ToString(Formatting.None);
+					string route = context.Request.Url.AbsolutePath.Trim('/');
+					Routes.Add(route);
+					reply = Handle(SessionUser(context), route, request).ToString(Formatting.None);
 				}
 			}
 			catch (Refusal refusal)
@@ -157,6 +164,8 @@ namespace GameServer
 				case "PartyAction/registUserParty":
 					user.data["selectionParty"]["userPartyId"] = request["partyId"];
 					return new JObject { ["selectionPartyDto"] = user.data["selectionParty"], ["message"] = "陣営" + request["partyId"] + "に参戦しました" };
+				case "QuestAction/showOpenQuest":
+					return new JObject { ["listQuestDto"] = user.data["quests"] };
 				case "BattleAction/showOpenEvent":
 					return new JObject { ["openEventDto"] = new JObject { ["listEventDto"] = user.data["events"], ["listClearStageDto"] = user.data["clears"] } };
 				case "BattleAction/registBattleStart":
@@ -170,6 +179,7 @@ namespace GameServer
 					return BattleForm(user, Battle(user, request, ErrBattleRestart));
 				case "BattleAction/registBattleClear":
 					JObject cleared = Battle(user, request, ErrBattleFinish);
+					user.battleDeckId = (int)user.battle["deckId"];
 					user.battle = null;
 					if ((int)request["battleFlag"] != BattleClear) return new JObject { ["battleClearDto"] = new JObject() };
 					JObject record = JObject.Parse((string)request["battleRecord"] ?? "{}");
@@ -178,7 +188,10 @@ namespace GameServer
 						["stageId"] = cleared["stageId"],
 						["clearTime"] = (long)((double?)record["CLEAR_TIME"] * 1000 ?? 0),
 					});
-					return new JObject { ["battleClearDto"] = new JObject { ["listStageClearBonusDto"] = cleared["clearBonus"] } };
+					// Every clear raises the deck's level by one.
+					JToken levelled = user.data["decks"].First(d => (int)d["deckId"] == (int)user.battleDeckId);
+					levelled["mDeckLevelUp"]["level"] = (int)levelled["mDeckLevelUp"]["level"] + 1;
+					return new JObject { ["battleClearDto"] = new JObject { ["listStageClearBonusDto"] = cleared["clearBonus"], ["levelUpUserDeckDto"] = levelled } };
 				default:
 					return new JObject();
 			}
@@ -189,7 +202,7 @@ namespace GameServer
 		static JObject AddDeck(User user, int deckId)
 		{
 			JToken grant = ((JArray)user.data["deckGrants"]).FirstOrDefault(g => (int)g["deckId"] == deckId) ?? new JObject { ["cards"] = new JArray(), ["legendia"] = new JArray() };
-			var deck = new JObject { ["deckId"] = deckId, ["mDeckLevelUp"] = new JObject { ["deckId"] = deckId, ["level"] = 1 } };
+			var deck = new JObject { ["deckId"] = deckId, ["listCid"] = new JArray(grant["cards"].Select(c => c["tUserCard"]["cid"])), ["mDeckLevelUp"] = new JObject { ["deckId"] = deckId, ["level"] = 1 } };
 			((JArray)user.data["decks"]).Add(deck);
 			foreach (JToken card in grant["cards"]) ((JArray)user.data["cards"]).Add(card.DeepClone());
 			foreach (JToken lgd in grant["legendia"]) ((JArray)user.data["legendia"]).Add(lgd.DeepClone());
