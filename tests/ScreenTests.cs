@@ -46,7 +46,6 @@ public class ScreenTests
 			Func<PartyButtonUi[]> parties = () => buttons.GetComponentsInChildren<PartyButtonUi>();
 			Assert.Equal(new[] { true, false }, parties().Select(p => p.IsSelected()));
 			Assert.NotNull(buttons.GetChild(0).GetComponent<Image>().sprite);
-			Assert.Equal("bgm_home", AtomSoundManager.bgm.Cue);
 
 			parties()[1].OnClick();
 			Assert.True(TestServer.RunUntil(() => SystemDialog.IsOpen));

@@ -28,6 +28,10 @@ public sealed class TestData : IDisposable
 		{
 			File.Copy(file, Path.Combine(Root, "master", Path.GetFileName(file)), true);
 		}
+		foreach (var md5 in JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(Path.Combine(Root, "master", "md5.json"))))
+		{
+			md5s[md5.Key] = md5.Value;
+		}
 		return this;
 	}
 

@@ -9,13 +9,16 @@ using uTools;
 /// </summary>
 public static class TestScenes
 {
-	/// <summary>Loads the Resident scene once: it stays across scene changes.</summary>
+	/// <summary>Loads the Resident scene once, then goes to the title, as the boot does; the
+	/// Resident scene stays across scene changes.</summary>
 	public static void Resident()
 	{
 		if (ResidentRoot.DoesInstanceExist()) return;
 		Scenes.Register();
 		Galmeza.SceneManager.LoadAdditive(SceneID.Resident, null);
 		Host.RunFrame();
+		SceneChangeManager.SceneChange(SceneID.AppBoot, SceneID.Title);
+		Xunit.Assert.True(TestServer.RunUntil(() => Galmeza.SceneManager.CurrentSceneId == SceneID.Title && !ProgressManager.IsLoading));
 	}
 
 	/// <summary>Loads the master data, the Resident scene and the user's data from the server, as the boot does.</summary>
