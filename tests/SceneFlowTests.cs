@@ -46,12 +46,6 @@ public class SceneFlowTests
 		});
 	}
 
-	static bool ChangeTo(SceneID current, SceneID next)
-	{
-		SceneChangeManager.SceneChange(current, next);
-		return TestServer.RunUntil(() => Galmeza.SceneManager.CurrentSceneId == next && !ProgressManager.IsLoading && !Galmeza.SceneManager.ChangingScene);
-	}
-
 	[Fact]
 	public void BootReachesTheTitleWithMasterDataAndRecords()
 	{
@@ -83,7 +77,7 @@ public class SceneFlowTests
 			RecordingInitializer.calls.Clear();
 			SceneChangeManager.SceneChange(SceneID.Title, SceneID.Home);
 			Assert.True(ProgressManager.IsLoading);
-			Assert.True(ChangeTo(SceneID.Title, SceneID.Home));
+			Assert.True(TestScenes.ChangeTo(SceneID.Home));
 
 			Assert.Equal(new[] { "Initialize loading True", "OnStart loading False" }, RecordingInitializer.calls);
 			Assert.False(UIManager.DefaultRenderCamera.orthographic);

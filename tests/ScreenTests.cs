@@ -10,13 +10,6 @@ using Xunit;
 
 public class ScreenTests
 {
-	/// <summary>Changes scene as from the title, which replaces every scene.</summary>
-	static bool ChangeTo(SceneID next)
-	{
-		SceneChangeManager.SceneChange(SceneID.Title, next);
-		return TestServer.RunUntil(() => Galmeza.SceneManager.CurrentSceneId == next && !ProgressManager.IsLoading && !Galmeza.SceneManager.ChangingScene);
-	}
-
 	[Fact]
 	public void PartySelectionLoadsRegistersAndLeaves()
 	{
@@ -41,7 +34,7 @@ public class ScreenTests
 				Host.SetField(root.AddComponent<SelectPartyManager>(), "ui", ui);
 				root.SetActive(true);
 			});
-			Assert.True(ChangeTo(SceneID.SelectParty));
+			Assert.True(TestScenes.ChangeTo(SceneID.SelectParty));
 			Transform buttons = Galmeza.SceneManager.FindSceneObject("SelectParty").transform.Find("Ui/Buttons");
 			Func<PartyButtonUi[]> parties = () => buttons.GetComponentsInChildren<PartyButtonUi>();
 			Assert.Equal(new[] { true, false }, parties().Select(p => p.IsSelected()));
@@ -85,7 +78,7 @@ public class ScreenTests
 				root.SetActive(true);
 			});
 			SceneChangeManager.VisitFriendData = new FriendDto { friendUid = 5, name = "Rival" };
-			Assert.True(ChangeTo(SceneID.FriendHome));
+			Assert.True(TestScenes.ChangeTo(SceneID.FriendHome));
 			Transform ui = Galmeza.SceneManager.FindSceneObject("FriendHome").transform.Find("Ui");
 			Assert.Equal(new[] { "Rival", "Let's team up!", "Red Striker" }, new[] { "nameText", "greetingText", "leaderText" }.Select(t => ui.Find(t).GetComponent<Text>().text));
 
@@ -99,7 +92,7 @@ public class ScreenTests
 			ui.GetComponent<FriendHomeUi>().OnClickEdit();
 			Assert.True(TestServer.RunUntil(() => Galmeza.SceneManager.CurrentSceneId == SceneID.EditFavoriteTeam && !ProgressManager.IsLoading));
 			Assert.Equal(0, SceneChangeManager.CurrentStageIndex);
-			Assert.True(ChangeTo(SceneID.FriendHome));
+			Assert.True(TestScenes.ChangeTo(SceneID.FriendHome));
 			Galmeza.SceneManager.FindSceneObject("FriendHome").GetComponentInChildren<FriendHomeUi>().OnClickClose();
 			Assert.True(TestServer.RunUntil(() => Galmeza.SceneManager.CurrentSceneId == SceneID.Friend && !ProgressManager.IsLoading));
 			SceneChangeManager.VisitFriendData = null;

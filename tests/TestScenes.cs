@@ -36,6 +36,14 @@ public static class TestScenes
 		Xunit.Assert.True(TestServer.RunUntil(() => done));
 	}
 
+	/// <summary>Changes scene as from the title, which replaces every scene, and waits for the
+	/// change to end.</summary>
+	public static bool ChangeTo(SceneID next)
+	{
+		SceneChangeManager.SceneChange(SceneID.Title, next);
+		return TestServer.RunUntil(() => Galmeza.SceneManager.CurrentSceneId == next && !ProgressManager.IsLoading && !Galmeza.SceneManager.ChangingScene);
+	}
+
 	public static T Dialog<T>(string name) where T : BaseDialogUi
 	{
 		var go = new GameObject(name, typeof(Image));
