@@ -13,7 +13,8 @@ namespace Galmeza
 	/// The game server's API. A pack's requests are sent in order, each as JSON by POST to
 	/// WebUrl + className/methodName; each reply is read into its form and handed to its callback
 	/// on the frame loop. A refused request (an error status, whose body is an ErrorDto) or a
-	/// transport failure stops the pack and calls its onError; otherwise onComplete runs at the end.
+	/// transport failure stops the pack and calls its onError, or when it has none, shows the error
+	/// in the system dialog; otherwise onComplete runs at the end.
 	/// </summary>
 	public static class Api
 	{
@@ -66,6 +67,9 @@ namespace Galmeza
 				if (error != null) {
 					if (pack.onError != null) {
 						pack.onError(error);
+					}
+					else {
+						SystemDialog.OpenDialogOneButton(error.errorTitle, error.errorMessage, () => SystemDialog.CloseDialog());
 					}
 					yield break;
 				}

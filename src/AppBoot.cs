@@ -6,7 +6,7 @@ namespace Galmeza
 	/// <summary>
 	/// The AppBoot scene's script, the start of the program: loads the Resident scene and the
 	/// master data, logs in and fetches the user's records, profile, cards and decks, then goes to
-	/// the title.
+	/// the title. A failed login shows its error in the system dialog, whose OK sends it again.
 	/// </summary>
 	public class AppBoot : CustomMonoBehaviour
 	{
@@ -22,7 +22,11 @@ namespace Galmeza
 			}
 
 			bool isLoggedIn = false;
-			RequestQueuePack pack = Api.CreateReqeustQueuePack(() => isLoggedIn = true, error => Debug.LogError(error.errorTitle + ":" + error.errorMessage));
+			RequestQueuePack pack = null;
+			pack = Api.CreateReqeustQueuePack(() => isLoggedIn = true, error => {
+				Debug.LogError(error.errorTitle + ":" + error.errorMessage);
+				SystemDialog.OpenDialogOneButton(error.errorTitle, error.errorMessage, () => SystemDialog.CloseDialog(() => Api.StartReqeustQueuePack(pack)));
+			});
 			Api.AddReqeustQueueData<UserForm>(pack, new RegistLoginDto(), form => { });
 			ServerData.RequestGetDataPack(pack);
 			PlayerManager.LoadUserInfo(pack);

@@ -62,7 +62,10 @@ namespace Galmeza
 		public static byte[] Encrypt(byte[] src, byte[] key, byte[] iv, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(256)] int keySize, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(128)] int blockSize, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(CipherMode.CBC)] CipherMode cipherMode, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(PaddingMode.PKCS7)] PaddingMode paddingMode) {
 			using (var aes = new RijndaelManaged()) {
 				aes.KeySize = keySize;
-				aes.Key = key;
+				// Decryptと同じく、32バイトに0埋めしたキーを使う。
+				var keyBuffer = new Byte[32];
+				Array.Copy(key, keyBuffer, Math.Min(key.Length, keyBuffer.Length));
+				aes.Key = keyBuffer;
 				aes.BlockSize = blockSize;
 				if (iv != null) {
 					aes.IV = iv;

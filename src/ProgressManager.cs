@@ -192,10 +192,16 @@ public class ProgressManager : SingletonMonoBehaviour<ProgressManager>
         // already placed are never removed here.
         while (isCardIllustAnimation)
         {
+            // 表示できるカードが残っていなければ、これ以上並べない
+            if (!datas.Exists(d => MasterDataAssetList.CheckLoadDisplayCardIllust(d.assetName, null) && !lists.Exists(p => (null != p) && (null != p.gameObject) && (p.cardname == d.assetName))))
+            {
+                yield return null;
+                continue;
+            }
             ProgressCardIllust progressCardIllust = Instantiate(progressCardIllustPrefab);
             string assetName = string.Empty;
             // Retries until it picks an asset that passes the display check and is not already
-            // shown; if every asset fails or all are on screen, this loop never exits.
+            // shown; the check above makes sure that one is left.
             while (true)
             {
                 bool isBreak = true;

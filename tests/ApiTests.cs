@@ -43,6 +43,18 @@ public class ApiTests
 			Assert.Equal(ErrorTypeConst.ERR_BATTLE_NO_DATA, error.errorType);
 			Assert.Equal(ErrorFlag.SystemComplete, error.errorFlag);
 			Assert.Equal(new[] { "login" }, order);
+
+			// With no onError, the player sees the server's error in the system dialog.
+			TestScenes.Resident();
+			pack = Api.CreateReqeustQueuePack(() => order.Add("complete"), null);
+			Api.AddReqeustQueueData<BattleForm>(pack, new RegistBattleStartDto { stageId = 999, deckId = 1 }, form => order.Add("battle"));
+			Api.StartReqeustQueuePack(pack);
+			Assert.True(TestServer.RunUntil(() => SystemDialog.IsOpen));
+			Assert.Equal(error.errorTitle, ResidentRoot.RootResindentTrans.Find("SystemDialog/Window/Title").GetComponent<UnityEngine.UI.Text>().text);
+			Assert.Equal(error.errorMessage, ResidentRoot.RootResindentTrans.Find("SystemDialog/Window/Message").GetComponent<UnityEngine.UI.Text>().text);
+			TestScenes.Click("SystemDialog/Window/Ok");
+			Assert.False(SystemDialog.IsOpen);
+			Assert.Equal(new[] { "login" }, order);
 		}
 	}
 

@@ -15,6 +15,7 @@ public class DatabaseUserTests
 		Assert.Equal(3, MasterDataWeaponExpTable.GetWeaponLevel(900, 1));
 		Assert.Equal(1, MasterDataWeaponExpTable.GetWeaponLevel(900, 9));
 		Assert.Equal(70, MasterDataWeaponExpTable.GetWeaponNeedExperience(180, 1));
+		Assert.Equal(0, MasterDataWeaponExpTable.GetWeaponNeedExperience(250, 1));
 		Assert.Equal(500, MasterDataWeapon.GetWeaponData(500).id);
 		Assert.Null(MasterDataWeapon.GetWeaponData(501));
 	}

@@ -32,6 +32,8 @@ public class EncryptUtilityTests
 		string cipher = EncryptUtility.Encrypt("カード 42 枚", key, iv);
 
 		Assert.Equal("カード 42 枚", EncryptUtility.Decrypt(cipher, key));
+		// A 16-byte key is padded with zeros to 32 bytes on both sides.
+		Assert.Equal("カード 42 枚", EncryptUtility.Decrypt(EncryptUtility.Encrypt("カード 42 枚", key.Substring(0, 16), iv), key.Substring(0, 16)));
 	}
 
 	[Fact]
@@ -44,5 +46,6 @@ public class EncryptUtilityTests
 
 		Assert.Equal("save data", Encoding.UTF8.GetString(EncryptUtility.Decrypt(cipher)));
 		Assert.Equal("save data", EncryptUtility.Decrypt(Convert.ToBase64String(cipher)));
+		Assert.Equal("save data", EncryptUtility.Decrypt(EncryptUtility.Encrypt("save data")));
 	}
 }

@@ -19,6 +19,7 @@ public class JsonUtilityTests
 		Assert.Equal(1.5, ((Dictionary<string, object>)parsed["c"])["d"]);
 		Assert.Empty(JsonUtility.DeserializeJson("[1,2]"));
 		Assert.Empty(JsonUtility.DeserializeJson("not json"));
+		Assert.Empty(JsonUtility.DeserializeJson(null));
 	}
 
 	[Fact]

@@ -50,10 +50,16 @@ public class SceneFlowTests
 	public void BootReachesTheTitleWithMasterDataAndRecords()
 	{
 		using (new TestData().Sample())
-		using (new TestServer())
+		using (TestServer server = new TestServer())
 		{
+			// The server is down at first: the login error shows, and its OK sends the login again.
+			Environment.SetEnvironmentVariable("GALMEZA_SERVER_URL", "http://127.0.0.1:" + TestServer.FreePort() + "/");
 			Scenes.Register();
 			UnitySceneManager.LoadScene("AppBoot");
+			Assert.True(TestServer.RunUntil(() => SystemDialog.IsOpen));
+			Assert.Equal("通信エラー", ResidentRoot.RootResindentTrans.Find("SystemDialog/Window/Title").GetComponent<Text>().text);
+			Environment.SetEnvironmentVariable("GALMEZA_SERVER_URL", server.Server.Url);
+			TestScenes.Click("SystemDialog/Window/Ok");
 			Assert.True(TestServer.RunUntil(() => Galmeza.SceneManager.CurrentSceneId == SceneID.Title && !ProgressManager.IsLoading));
 
 			Assert.Equal("Red Striker", MasterDataCard.GetCardData(1000000001).name);
@@ -194,9 +200,17 @@ public class SceneFlowTests
 			Assert.Equal(2, cards.Length);
 			Assert.NotEqual(cards[0].cardname, cards[1].cardname);
 			Assert.NotNull(cards[0].GetComponent<Image>().sprite);
+			// Every card is on screen: the frames go on past the next 2 s pick, with no card added.
+			float until = Time.time + 3f;
+			TestServer.RunUntil(() => Time.time > until);
+			Assert.Equal(2, resident.Find("HelpBg").GetComponentsInChildren<ProgressCardIllust>().Length);
 			ProgressManager.SetHelp(false);
 			Assert.Equal(string.Empty, help.text);
 			Assert.False(resident.Find("HelpBg").gameObject.activeSelf);
+
+			// The loading screen's bundle always holds a card for release (c1000000003 holds none).
+			for (int i = 0; i < 30; i++) Assert.Contains(MasterDataAssetList.GetRandomCardAssetData().includeAssets, x => x.forRelease);
+			Assert.True(TestScenes.ChangeTo(SceneID.Load));
 		}
 	}
 

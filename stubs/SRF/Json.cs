@@ -10,9 +10,13 @@ namespace SRF
 {
 	public static class Json
 	{
-		/// <summary>The value of the JSON text, or null when the text is not JSON.</summary>
+		/// <summary>The value of the JSON text, or null when the text is null or not JSON.</summary>
 		public static object Deserialize(string json)
 		{
+			if (json == null)
+			{
+				return null;
+			}
 			try
 			{
 				return ToObject(JToken.Parse(json));
