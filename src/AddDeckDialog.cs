@@ -42,8 +42,7 @@ namespace Galmeza
 
       closeCallback = callback;
 
-      // This uses +=, so each call to Initialize adds one more handler to the open event.
-      OnDialogOpenComplateEvent += () =>
+      OnDialogOpenComplateEvent = () =>
       {
         AtomSoundManager.PlaySe(SeCue.button_touch);
         // Only one tutorial starts per opening. The first opening starts TutorialDeckGet, a later
@@ -108,12 +107,11 @@ namespace Galmeza
             string rarityText = LabelAttribute.GetLabel((Character.Rarity)userCardDto.mCard.rarity);
             // For example, a rarity label, then the name, then "（No.12）" when cardNo is 12.
             string cardName = rarityText + userCardDto.mCard.name + "（No." + userCardDto.mCard.cardNo + "）";
-            obj.GetComponentInChildren<Text>().text = cardName;
+            obj.GetComponentInChildren<Text>(true).text = cardName;
             cardObjectList.Add(obj);
           }
         }
-        // cardNoneText is only ever hidden here, never shown again, so it stays hidden after any
-        // earlier rebuild that had rows.
+        cardNoneText.gameObject.SetActive(true);
         if (cardObjectList.Count > 0)
         {
           cardNoneText.gameObject.SetActive(false);
@@ -129,10 +127,11 @@ namespace Galmeza
             obj.transform.SetParent(legendiaArea.transform);
             obj.transform.localScale = Vector3.one;
             obj.SetActive(true);
-            obj.GetComponentInChildren<Text>().text = DeckManager.GetUserLegendiaDataFromId(lgdList[i].tUserLegendia.id).mLegendia.name;
+            obj.GetComponentInChildren<Text>(true).text = DeckManager.GetUserLegendiaDataFromId(lgdList[i].tUserLegendia.id).mLegendia.name;
             legendiaObjectList.Add(obj);
           }
         }
+        legendiaListView.SetActive(true);
         if (legendiaObjectList.Count > 0)
         {
           legendiaNoneText.gameObject.SetActive(false);

@@ -3,7 +3,7 @@ using UnityEngine;
 namespace Galmeza
 {
 	/// <summary>
-	/// Background touch handler that stores a sound cue; the click does nothing.
+	/// Background touch handler that plays its sound cue.
 	/// </summary>
 	public class BgTouchSoundUi : MonoBehaviour
 	{
@@ -11,6 +11,7 @@ namespace Galmeza
 
 		public void OnClickBg()
 		{
+			AtomSoundManager.PlaySe(seCue);
 		}
 	}
 }

@@ -34,6 +34,7 @@ namespace Galmeza
 			for (int index = 0; index < itemRectList.Count; index++)
 			{
 				RectTransform r = itemRectList[index];
+				if (!r.gameObject.activeSelf) continue;
 				CardIcon cardIcon = r.gameObject.GetComponentInChildren<CardIcon>();
 				iconManager.UpdateState(cardIcon, index);
 			}
@@ -45,6 +46,7 @@ namespace Galmeza
 			for (int index = 0; index < itemRectList.Count; index++)
 			{
 				RectTransform r = itemRectList[index];
+				if (!r.gameObject.activeSelf) continue;
 				CardIcon cardIcon = r.gameObject.GetComponentInChildren<CardIcon>();
 				iconManager.UpdateSetState(cardIcon, index);
 			}

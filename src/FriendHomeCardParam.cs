@@ -4,7 +4,7 @@ using UnityEngine.UI;
 namespace Galmeza
 {
 	/// <summary>
-	/// The parameters of an owned card at its level.
+	/// The parameters of a card at its level (1 without a user record).
 	/// </summary>
 	public class FriendHomeCardParam : CustomMonoBehaviour
 	{
@@ -21,7 +21,7 @@ namespace Galmeza
 
 		public void Initialize(UserCardDto card)
 		{
-			levelText.text = card.tUserCard.level + "/" + card.mCard.limitLevel;
+			levelText.text = (card.tUserCard == null ? 1 : card.tUserCard.level) + "/" + card.mCard.limitLevel;
 			hpText.text = CardParam.hp(card).ToString();
 			atkText.text = CardParam.atk(card).ToString();
 			defText.text = CardParam.def(card).ToString();

@@ -28,15 +28,15 @@ namespace Galmeza
 		public Action OnClickCancelEvent;
 
 		/// <summary>
-		/// Shows the greeting and formation the server sent (DeckManager) for the friend visited,
-		/// or for the player on their own page.
+		/// Shows the greeting and formation of the friend visited (its FriendDto), or on the
+		/// player's own page those the server sent (DeckManager).
 		/// </summary>
 		public IEnumerator Initialize()
 		{
 			FriendDto friend = SceneChangeManager.VisitFriendData;
 			nameText.text = friend != null ? friend.name : PlayerManager.UserName;
-			greetingText.text = DeckManager.Greeting;
-			FavoriteFormationDto formation = DeckManager.FavoriteFormation;
+			greetingText.text = friend != null ? friend.greeting : DeckManager.Greeting;
+			FavoriteFormationDto formation = friend != null ? friend.favoriteFormationDto : DeckManager.FavoriteFormation;
 			leaderText.text = formation != null && formation.leaderCard != null ? formation.leaderCard.mCard.name : string.Empty;
 			ShowRequested(false);
 			yield break;

@@ -140,7 +140,7 @@ namespace Galmeza
             {
                 if (batOrderSkill[i] != null)
                 {
-                    skillFrame.SetActive(true);
+                    skillFrame.SetActive(afterSkill[i] > beforSkill[i]);
                     if (afterSkill[i] > beforSkill[i])
                     {
                         skillLevelUpText.text = batOrderSkill[i].name;
@@ -196,6 +196,7 @@ namespace Galmeza
             {
                 if (dCard.manaQuantity > 0)
                 {
+                    manaObject.SetActive(true);
                     manaText.text = dCard.manaQuantity.ToString();
                 }
                 else

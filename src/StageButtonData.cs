@@ -103,6 +103,7 @@ namespace Galmeza {
 				}
 			} else {
 				//クリアしていない
+				clearIconObject.SetActive (false);
 				if (isKirisark) {
 					clearTime.text = "--:--:-- / " + (quantity > -1 ? quantity.ToString () : "0") + "体";
 				} else {
@@ -113,8 +114,7 @@ namespace Galmeza {
 			}
 
 			if (rewardButton != null) {
-				// Each call adds another listener without removing earlier ones, so initializing
-				// the same button twice reports the stage twice per tap.
+				rewardButton.onClick.RemoveAllListeners ();
 				rewardButton.onClick.AddListener (() => {
 					if (onRewardEvent != null) {
 						onRewardEvent (stage);

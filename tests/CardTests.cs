@@ -104,8 +104,8 @@ public class CardTests
 	[Fact]
 	public void DeckGrantAddsTheDeckAndShowsWhatCame()
 	{
-		using (new TestData().Sample())
-		using (new TestServer())
+		using (new TestData().Sample().Master("MDeck", new MDeck { deckId = 2, name = "Yellow Pack" }, new MDeck { deckId = 3, name = "Empty Pack" }, new MDeck { deckId = 4, name = "Pink Pack" }, new MDeck { deckId = 5, name = "Halo Pack" }))
+		using (var server = new TestServer())
 		{
 			TestScenes.LoadUser();
 			TestScenes.Resident();
@@ -119,8 +119,8 @@ public class CardTests
 			Assert.NotNull(DeckManager.GetDeckData(2));
 			Assert.NotNull(DeckManager.GetUserCardDataFromId(1000000003));
 			Assert.Equal("Yellow Pack　獲得", add.transform.Find("titleText").GetComponent<Text>().text);
-			Text[] rows = add.transform.Find("cardListView").GetComponentsInChildren<Text>().Where(t => t.gameObject.name == "Text" && t.transform.parent.name != "Row").ToArray();
-			Assert.Equal(new[] { "【R】Yellow Scout（No.3）" }, rows.Select(t => t.text));
+			System.Func<string, IEnumerable<string>> rows = list => add.transform.Find(list).GetComponentsInChildren<Text>().Where(t => t.gameObject.name == "Text" && t.transform.parent.name != "Row").Select(t => t.text);
+			Assert.Equal(new[] { "【R】Yellow Scout（No.3）" }, rows("cardListView"));
 			Assert.Equal(TutorialManager.TutorialType.TutorialDeckGet, TutorialManager.current);
 			Assert.True(TestServer.RunUntil(() => ServerData.Get("Tutorial_DeckGet", false)));
 			add.OnClickOk();
@@ -133,6 +133,23 @@ public class CardTests
 			Assert.Equal("Empty Pack　獲得", none.transform.Find("Title").GetComponent<Text>().text);
 			none.OnClickOk();
 			Assert.True(TestServer.RunUntil(() => closed == 2));
+
+			// A second grant opens the closed dialog again with its own rows, one sound and one record request.
+			AtomSoundManager.se.Stop();
+			server.Server.Routes.Clear();
+			Assert.True(check.CheckAddDeck(4, () => closed++));
+			Assert.True(TestServer.RunUntil(() => add.EnableTouch));
+			Assert.Equal(new[] { "【R】Pink Medic（No.6）" }, rows("cardListView"));
+			Assert.Equal(new[] { "katya1" }, AtomSoundManager.se.Cues);
+			Assert.Single(server.Server.Routes, "UserAction/addUserRecord");
+			Assert.False(add.transform.Find("legendiaListView").gameObject.activeSelf);
+			add.OnClickOk();
+			Assert.True(TestServer.RunUntil(() => closed == 3));
+			Assert.True(check.CheckAddDeck(5, () => closed++));
+			Assert.True(TestServer.RunUntil(() => add.EnableTouch));
+			Assert.Equal(new[] { "Halo" }, rows("legendiaListView"));
+			Assert.True(add.transform.Find("cardNoneText").gameObject.activeSelf);
+			Assert.True(add.transform.Find("legendiaListView").gameObject.activeSelf);
 			TutorialUi.SetEnd(false, true);
 			Object.DestroyImmediate(check.gameObject);
 		}
@@ -199,6 +216,9 @@ public class CardTests
 			Assert.Equal("Fast scout", dialog.transform.Find("Recommend/Message").GetComponent<Text>().text);
 			dialog.OnClickClose();
 			Assert.True(closed);
+			dialog.Initialize(new UserCardDto { mCard = MasterDataCard.GetCardData(1000000002), mCharacter = red.mCharacter, mGalmeza = red.mGalmeza }, false);
+			Host.RunFrame();
+			Assert.Equal(new[] { "1/50", "700" }, new[] { "levelText", "hpText" }.Select(t => area.GetChild(0).Find(t).GetComponent<Text>().text));
 			SceneChangeManager.gashaRecommendCardList = new List<RecommendCardDto>();
 			Object.DestroyImmediate(dialog.gameObject);
 		}
@@ -249,6 +269,16 @@ public class CardTests
 			manager.selectedCardList.Clear();
 			controller.UpdateSetStateAllActive();
 			Assert.False(icons[0].transform.Find("setLabel").gameObject.activeSelf);
+
+			// More cards than the pool: scrolled to the end, the pool shows the 14th card on the fifth line.
+			manager.Initialize(CardBrowseManager.Mode.Favorite, cards.Concat(cards).ToList(), manager.selectedCardList);
+			controller.Initialize(14);
+			content.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 300);
+			Host.RunFrame();
+			RectTransform last = items.itemRectList.Single(r => r.anchoredPosition.Equals(new Vector2(100, -400)));
+			Assert.True(last.gameObject.activeSelf);
+			Assert.Equal(cards[6].mCard.strCid, last.GetComponentInChildren<CardIcon>().gameObject.name);
+			controller.UpdateSetStateAllActive();
 			SceneChangeManager.CurrentStageIndex = 0;
 			Object.DestroyImmediate(scroll);
 		}

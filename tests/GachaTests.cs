@@ -171,6 +171,12 @@ public class GachaTests
 			Assert.False(root.transform.Find("limitBreakObject").gameObject.activeSelf);
 			Assert.False(root.transform.Find("coinObject").gameObject.activeSelf);
 			Assert.False(root.transform.Find("manaObject").gameObject.activeSelf);
+			// A later result with mana and a skill in the last slot that did not level up.
+			UserCardDto twin = Card(10, 3, 2);
+			twin.mCard = new MCard { ssid2 = 10 };
+			ui.InitFusionResult(new DrawnCardDto { afterUserCardDto = twin, beforeUserCardDto = twin, manaQuantity = 30 });
+			Assert.True(root.transform.Find("manaObject").gameObject.activeSelf);
+			Assert.False(root.transform.Find("skillFrame").gameObject.activeSelf);
 
 			bool peak = false;
 			ui.FusionFlashAnimPlay(() => peak = true);

@@ -77,10 +77,11 @@ public class ScreenTests
 				Host.SetField(root.AddComponent<FriendHomeManager>(), "ui", ui);
 				root.SetActive(true);
 			});
-			SceneChangeManager.VisitFriendData = new FriendDto { friendUid = 5, name = "Rival" };
+			var leader = new UserCardDto { mCard = MasterDataCard.GetCardData(1000000002) };
+			SceneChangeManager.VisitFriendData = new FriendDto { friendUid = 5, name = "Rival", greeting = "Hi from Rival", favoriteFormationDto = new FavoriteFormationDto { leaderCard = leader } };
 			Assert.True(TestScenes.ChangeTo(SceneID.FriendHome));
 			Transform ui = Galmeza.SceneManager.FindSceneObject("FriendHome").transform.Find("Ui");
-			Assert.Equal(new[] { "Rival", "Let's team up!", "Red Striker" }, new[] { "nameText", "greetingText", "leaderText" }.Select(t => ui.Find(t).GetComponent<Text>().text));
+			Assert.Equal(new[] { "Rival", "Hi from Rival", "Blue Guard" }, new[] { "nameText", "greetingText", "leaderText" }.Select(t => ui.Find(t).GetComponent<Text>().text));
 
 			ui.GetComponent<FriendHomeUi>().OnClickRequest();
 			Assert.True(TestServer.RunUntil(() => ui.Find("Cancel").gameObject.activeSelf));
@@ -177,13 +178,17 @@ public class ScreenTests
 				Host.SetField(button, "costIcon", Scenes.Part<Image>(button.gameObject, "Cost"));
 				return (button, MasterDataStage.GetStageData(stageId));
 			};
-			MStage rewarded = null;
+			var rewarded = new List<int>();
+			Action<StageButtonData, MStage> init = (button, stage) =>
+			{
+				bool done = false;
+				button.StartCoroutine(Then(button.Initialize(stage, s => rewarded.Add(s.stageId)), () => done = true));
+				Assert.True(TestServer.RunUntil(() => done));
+			};
 			foreach (int stageId in new[] { 101, 102 })
 			{
 				var (button, stage) = stageButton(stageId);
-				bool done = false;
-				button.StartCoroutine(Then(button.Initialize(stage, s => rewarded = s), () => done = true));
-				Assert.True(TestServer.RunUntil(() => done));
+				init(button, stage);
 			}
 			Transform first = holder.transform.Find("Stage101"), second = holder.transform.Find("Stage102");
 			Assert.Equal(new[] { "Outpost", "5", "1:02:05" }, new[] { "stageTitleText", "Energy", "clearTime" }.Select(t => first.Find(t).GetComponent<Text>().text));
@@ -194,7 +199,12 @@ public class ScreenTests
 			Assert.True(second.Find("newIconObject").gameObject.activeSelf);
 			Assert.True(second.Find("clearTime").GetComponent<Text>().color.r < 1f);
 			second.Find("Reward").GetComponent<Button>().onClick.Invoke();
-			Assert.Equal(102, rewarded.stageId);
+			Assert.Equal(new[] { 102 }, rewarded);
+			// The cleared row, initialised again for the uncleared stage, shows and reports that stage only.
+			init(first.GetComponent<StageButtonData>(), MasterDataStage.GetStageData(102));
+			Assert.False(first.Find("clearIconObject").gameObject.activeSelf);
+			first.Find("Reward").GetComponent<Button>().onClick.Invoke();
+			Assert.Equal(new[] { 102, 102 }, rewarded);
 			UnityEngine.Object.DestroyImmediate(holder);
 		}
 	}
@@ -272,6 +282,8 @@ public class ScreenTests
 		Host.SetField(vsync, "dropdown", Scenes.Part<Dropdown>(root, "Dropdown"));
 		Host.SetField(vsync, "slider", Scenes.Part<Slider>(root, "Slider"));
 		Host.SetField(vsync, "frameRateCount", Scenes.Part<Text>(root, "FrameRate"));
+		BgTouchSoundUi bg = root.AddComponent<BgTouchSoundUi>();
+		root.AddComponent<QualityChanger>();
 		root.SetActive(true);
 		try
 		{
@@ -311,6 +323,16 @@ public class ScreenTests
 			Host.RunFrame();
 			Assert.Equal(60, Application.targetFrameRate);
 			Assert.Equal("60", root.transform.Find("FrameRate").GetComponent<Text>().text);
+
+			bg.OnClickBg();
+			Assert.Equal("se_00_03", AtomSoundManager.se.Cue);
+			int level = QualitySettings.GetQualityLevel();
+			Host.ClickGui("Increase");
+			Host.RunFrame();
+			Assert.Equal(level + 1, QualitySettings.GetQualityLevel());
+			Host.ClickGui("Decrease");
+			Host.RunFrame();
+			Assert.Equal(level, QualitySettings.GetQualityLevel());
 		}
 		finally
 		{

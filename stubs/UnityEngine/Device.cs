@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): the device side. There is no screen, keyboard or
-// GPU here: no key is ever down, immediate-mode GUI draws nothing and reports no click, and the
-// quality settings are plain values.
+// GPU here: no key is ever down, immediate-mode GUI draws nothing and reports only the clicks the
+// host asks for (Host.ClickGui), and the quality settings are plain values.
 namespace UnityEngine
 {
 	public enum KeyCode
@@ -24,7 +24,7 @@ namespace UnityEngine
 
 	public static class GUI
 	{
-		public static bool Button(Rect position, string text) { return false; }
+		public static bool Button(Rect position, string text) { return Host.guiClicks.Remove(text); }
 		public static void Label(Rect position, string text) { }
 	}
 
