@@ -21,7 +21,7 @@ namespace Galmeza
 
 		public override void SetResult()
 		{
-			targetUnit.dhp -= damage;
+			targetUnit.dhp = System.Math.Max(0, targetUnit.dhp - damage);
 		}
 	}
 }

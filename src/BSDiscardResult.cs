@@ -21,7 +21,7 @@ namespace Galmeza
 
 		public override void SetResult()
 		{
-			BattleManager.Instance.hands[targetUnit.type] -= discardCount;
+			BattleManager.Instance.hands[targetUnit.type] = System.Math.Max(0, BattleManager.Instance.hands[targetUnit.type] - discardCount);
 		}
 	}
 }

@@ -21,7 +21,7 @@ namespace Galmeza
 
 		public override void SetResult()
 		{
-			targetUnit.hp += heal;
+			targetUnit.hp = System.Math.Min(targetUnit.hpMax, targetUnit.hp + heal);
 		}
 	}
 }

@@ -1,27 +1,9 @@
 namespace Galmeza
 {
 	/// <summary>
-	/// Sets how many seconds (first argument) the target takes to come back once defeated.
+	/// The resurrection time a skill result carries; no effect makes one, so only the type is kept.
 	/// </summary>
-	public class BSResurrectionTimeResult : BSEffectResult
+	public class BSResurrectionTimeResult
 	{
-		public float resurrectionTime { get; protected set; }
-
-		public BSResurrectionTimeResult(BattleUnit main, BattleUnit target, Skill.Effect effect)
-		{
-			this.mainUnit = main;
-			this.targetUnit = target;
-			this.effect = effect;
-		}
-
-		protected override void CalcResult()
-		{
-			resurrectionTime = Arg1;
-		}
-
-		public override void SetResult()
-		{
-			targetUnit.resurrectionTime = resurrectionTime;
-		}
 	}
 }

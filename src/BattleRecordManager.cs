@@ -25,6 +25,14 @@ namespace Galmeza
 			return records.TryGetValue(key, out value) ? JToken.FromObject(value).ToObject<T>() : defaultValue;
 		}
 
+		/// <summary>
+		/// Forgets the records, so a new battle sends only its own.
+		/// </summary>
+		public static void Clear()
+		{
+			records.Clear();
+		}
+
 		public static string ToJson()
 		{
 			return JsonUtility.SerializeJson(records, false);

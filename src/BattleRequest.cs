@@ -63,6 +63,7 @@ namespace Galmeza {
 			// the side requests without a battle start.
 			switch ( retryFlag ) {
 				case ApiConst.BATTLE_START_FRIST:
+					BattleRecordManager.Clear();
 					Api.AddReqeustQueueData<BattleForm>( reqQueuePack, regsiterEntity, ( form ) => {
 						StartRequest( form );
 					} );

@@ -39,7 +39,6 @@ namespace Galmeza
 		public int comboGauge;
 		public int scGauge;
 		public int soul;
-		public float resurrectionTime;
 		public readonly List<Buff> buffs = new List<Buff>();
 
 		public BattleUnit(UserCardDto card, Type type)

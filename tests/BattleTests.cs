@@ -71,6 +71,7 @@ public class BattleTests
 		{
 			TestScenes.LoadUser();
 			Start(101, 1, ApiConst.BATTLE_START_FRIST);
+			BattleRecordManager.Save("DAMAGE_BOSS", 300);
 			BattleForm form = End(101, BattleRequest.Flag.BATTLE_CLEAR);
 			Assert.Empty(form.battleClearDto.listBossBonusDto);
 			Assert.Empty(form.battleClearDto.listDropBonusDto);
@@ -82,6 +83,7 @@ public class BattleTests
 			Assert.DoesNotContain("UserAction/registTutorial", server.Server.Routes);
 
 			Start(TutorialManager.TutorialStageId_1, 1, ApiConst.BATTLE_START_FRIST);
+			Assert.Equal(0, BattleRecordManager.Load("DAMAGE_BOSS", 0));
 			server.Server.Routes.Clear();
 			End(TutorialManager.TutorialStageId_1, BattleRequest.Flag.BATTLE_RESET);
 			Assert.DoesNotContain("UserAction/registTutorial", server.Server.Routes);
@@ -99,17 +101,18 @@ public class BattleTests
 		return new MSkill { skillId = skillId, name = "Skill" + skillId, skillEffectIds = string.Join(",", effectIds) };
 	}
 
-	static MSkillEffect Effect(int id, int effectId, string arg1, string arg2 = "0")
+	static MSkillEffect Effect(int id, int effectId, string arg1, string arg2 = "0", string arg3 = "0")
 	{
-		return new MSkillEffect { skillEffectId = id, effectId = effectId, effectArg1 = arg1, effectArg2 = arg2 };
+		return new MSkillEffect { skillEffectId = id, effectId = effectId, effectArg1 = arg1, effectArg2 = arg2, effectArg3 = arg3 };
 	}
 
 	[Fact]
 	public void SkillsResolveIntoResultsAppliedOnlyWhenSet()
 	{
 		using (new TestData().Sample()
-			.Master("MSkill", SkillOf(1, "1"), SkillOf(2, "2"), SkillOf(3, "3"), SkillOf(4, "4", "5"), SkillOf(5, "6", "99"), SkillOf(6, "7"))
-			.Master("MSkillEffect", Effect(1, 1, "200"), Effect(2, 2, "100"), Effect(3, 22, "50"), Effect(4, 51, "30"), Effect(5, 50, "20"), Effect(6, 40, "2"), Effect(7, 1, "100", "1")))
+			.Master("MSkill", SkillOf(1, "1"), SkillOf(2, "2"), SkillOf(3, "3"), SkillOf(4, "4", "5"), SkillOf(5, "6", "99"), SkillOf(6, "7"), SkillOf(7, "3", "3"), SkillOf(8, "8", "9", "10", "11"), SkillOf(9, "12", "13"))
+			.Master("MSkillEffect", Effect(1, 1, "200"), Effect(2, 2, "100"), Effect(3, 22, "50"), Effect(4, 51, "30"), Effect(5, 50, "20"), Effect(6, 40, "2"), Effect(7, 1, "100", "1"),
+				Effect(8, 44, "50"), Effect(9, 44, "100"), Effect(10, 43, "2"), Effect(11, 43, "3"), Effect(12, 35, "atk", "30", "3"), Effect(13, 36, "def", "-20", "3")))
 		using (new TestServer())
 		{
 			TestScenes.LoadUser();
@@ -150,6 +153,19 @@ public class BattleTests
 				Assert.Null(Assert.IsType<BSDrawResult>(draw.results.Single()).targetUnit);
 				BattleSkillManager.SetBattleSkillResult(draw);
 				Assert.Equal(2, BattleManager.Instance.hands[BattleUnit.Type.PLAYER]);
+
+				// Two heals, two shield hits and two discards in one skill stay in range.
+				players[1].hp = players[1].hpMax * 3 / 4;
+				BattleSkillManager.SetBattleSkillResult(BattleSkillManager.ExeBattleSkill(players[1], MasterDataSkill.GetSKillData(7), Weapon.Attribute.NONE, BattleActionEvent.ActionEventSkillType.ACTION));
+				Assert.Equal(players[1].hpMax, players[1].hp);
+				grunt.dhp = 70;
+				BattleManager.Instance.hands[BattleUnit.Type.ENEMY] = 2;
+				BattleSkillManager.SetBattleSkillResult(BattleSkillManager.ExeBattleSkill(players[0], MasterDataSkill.GetSKillData(8), Weapon.Attribute.NONE, BattleActionEvent.ActionEventSkillType.ACTION));
+				Assert.Equal((0, 0), (grunt.dhp, BattleManager.Instance.hands[BattleUnit.Type.ENEMY]));
+
+				BattleSkillManager.SetBattleSkillResult(BattleSkillManager.ExeBattleSkill(players[0], MasterDataSkill.GetSKillData(9), Weapon.Attribute.NONE, BattleActionEvent.ActionEventSkillType.ACTION));
+				BattleSkillResult buffed = BattleSkillManager.ExeBattleSkill(players[0], MasterDataSkill.GetSKillData(1), Weapon.Attribute.NONE, BattleActionEvent.ActionEventSkillType.ACTION);
+				Assert.Equal(players[0].atk * 130 / 100 * 2 - grunt.def * 80 / 100 / 2, Assert.IsType<BSDamageResult>(buffed.results.Single()).damage);
 
 				BattleComboManager.isVictoryMode = true;
 				Assert.False(BattleSkillManager.ExeBattleSkill(players[0], MasterDataSkill.GetSKillData(6), Weapon.Attribute.NONE, BattleActionEvent.ActionEventSkillType.ACTION).isCritical);

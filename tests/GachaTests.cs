@@ -223,12 +223,17 @@ public class GachaTests
 		}
 		Host.SetField(effect, "nodes", nodes);
 		Host.SetField(effect, "colorSettings", new List<SceneEffect.ColorSetting> { new SceneEffect.ColorSetting { colorType = Character.Color.RED, color = new Color(1, 0, 0) } });
+		GameObject clone = Object.Instantiate(root);
 		root.SetActive(true);
+		clone.SetActive(true);
 		try
 		{
 			Transform copies = root.transform.Find("SSRoot");
 			Assert.Equal(new[] { "SSB_arm", "elbow" }, Enumerable.Range(0, copies.childCount).Select(i => copies.GetChild(i).name));
 			Assert.Equal(new[] { copies.GetChild(0), copies.GetChild(1), other }, skin.bones);
+			// An instantiated effect keeps its bones and points them at its own copies.
+			Transform cloneCopies = clone.transform.Find("SSRoot");
+			Assert.Equal(new[] { cloneCopies.GetChild(0), cloneCopies.GetChild(1), clone.transform.Find("other") }, clone.transform.Find("Body").GetComponent<SkinnedMeshRenderer>().bones);
 			AnimatorStateInfo state = anim.GetCurrentAnimatorStateInfo(0);
 			Assert.True(state.IsName("Effect") && state.length == 2f && state.normalizedTime == 0f);
 
@@ -250,6 +255,7 @@ public class GachaTests
 		finally
 		{
 			Object.DestroyImmediate(root);
+			Object.DestroyImmediate(clone);
 		}
 	}
 }

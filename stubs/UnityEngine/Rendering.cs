@@ -107,7 +107,7 @@ namespace UnityEngine
 
 	public class SkinnedMeshRenderer : Renderer
 	{
-		Transform[] boneList = new Transform[0];
+		[SerializeField] Transform[] boneList = new Transform[0];
 
 		/// <summary>A copy of the bones; set it to change them.</summary>
 		public Transform[] bones
