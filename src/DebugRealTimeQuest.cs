@@ -76,8 +76,7 @@ namespace Galmeza
 			//ボタンを生成
 			if(debugButtonList != null)
 			{
-				// Each label is paired with its handler here; several handlers are empty, so their
-				// buttons exist but send nothing.
+				// Each label is paired with its handler here.
 				debugButtonList.CreateButton("auth",OnPublishAuth);
 
 				debugButtonList.CreateButton("list",OnPublishRoomList);
@@ -109,7 +108,12 @@ namespace Galmeza
 		/// </summary>
 		private void Update()
 		{
-			
+			// Shows the text of the mode the slider selected.
+			if(detailText != null)
+			{
+				detailText.text = mode == MODE.ROOM_DATA ? RoomDataText() : mode == MODE.USER_DATA ? UserDataText()
+					: mode == MODE.BOSS_DATA ? BossDataText() : mode == MODE.REWARD ? RewardDataText() : ReceiveDataText();
+			}
 		}
 
 		/// <summary>
@@ -190,6 +194,14 @@ namespace Galmeza
 		/// </summary>
 		public void OnPublishRoomJoin()
 		{
+			// Joins the first room the list shows; nothing is sent before a list with a room came.
+			if(RealTimeQuestManager.RoomList != null && RealTimeQuestManager.RoomList.Length > 0)
+			{
+				RealTimeQuestManager.PublishRoomJoin(new QuestJoinJson
+				{
+					roomKey = RealTimeQuestManager.RoomList[0].roomKey,
+				});
+			}
 		}
 
 		/// <summary>
@@ -199,6 +211,7 @@ namespace Galmeza
 		/// </summary>
 		public void OnPublishRoomLeave()
 		{
+			RealTimeQuestManager.PublishRoomLeave(new QuestLeaveJson());
 		}
 
 		/// <summary>
@@ -208,6 +221,14 @@ namespace Galmeza
 		/// </summary>
 		public void OnPublishEnemy()
 		{
+			// Chooses the room's first boss; nothing is sent outside a room.
+			if(RealTimeQuestManager.RoomBossJson != null && RealTimeQuestManager.RoomBossJson.Length > 0)
+			{
+				RealTimeQuestManager.PublishEnemy(new QuestEnemyJson
+				{
+					bossId = RealTimeQuestManager.RoomBossJson[0].bossId,
+				});
+			}
 		}
 
 		/// <summary>
@@ -281,6 +302,7 @@ namespace Galmeza
 		/// </summary>
 		public void OnPublishRetry()
 		{
+			RealTimeQuestManager.PublishRetry(new QuestRetryJson());
 		}
 
 		/// <summary>

@@ -152,6 +152,24 @@ namespace Galmeza
 			}, onError);
 		}
 
+		public static void PublishRoomJoin(QuestJoinJson json)
+		{
+			PublishRoom(QUEST_MQTT_MESSAGE.JOIN, json, JoinDataList);
+		}
+
+		public static void PublishRoomLeave(QuestLeaveJson json)
+		{
+			PublishRoom(QUEST_MQTT_MESSAGE.LEAVE, json, LeaveDataList);
+		}
+
+		/// <summary>
+		/// Chooses the boss the player fights (SelectBossId).
+		/// </summary>
+		public static void PublishEnemy(QuestEnemyJson json)
+		{
+			PublishRoom(QUEST_MQTT_MESSAGE.ENEMY, json, EnemyDataList);
+		}
+
 		public static void PublishReady(QuestReadyJson json)
 		{
 			PublishRoom(QUEST_MQTT_MESSAGE.READY, json, ReadyDataList);
@@ -181,6 +199,14 @@ namespace Galmeza
 		public static void PublishBattleDamage(QuestRoomDamageJson json)
 		{
 			PublishRoom(QUEST_MQTT_MESSAGE.FIX, json, null);
+		}
+
+		/// <summary>
+		/// Opens the room again, its bosses whole, for another try.
+		/// </summary>
+		public static void PublishRetry(QuestRetryJson json)
+		{
+			PublishRoom(QUEST_MQTT_MESSAGE.RETRY, json, RetryDataList);
 		}
 
 		static void PublishRoom(QUEST_MQTT_MESSAGE type, object json, List<RoomJson> list)

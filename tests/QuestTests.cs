@@ -1,24 +1,38 @@
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Galmeza;
+using MQTTnet;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class QuestTests
 {
-	/// <summary>Signs in, opens a room, readies and starts its battle.</summary>
-	static void EnterBattle()
+	/// <summary>Signs in, opens a room of the quest, readies and starts its battle.</summary>
+	static void EnterBattle(int questId)
 	{
 		QuestAuthData auth = null;
 		RealTimeQuestManager.PublishAuth(new QuestAuthJson { appversion = UniVersionManager.GetVersion(), msversion = 1 }, data => auth = data, null);
 		Assert.True(TestServer.RunUntil(() => auth != null));
 		QuestCreateData created = null;
-		RealTimeQuestManager.PublishRoomCreate(new QuestCreateJson { questId = 1 }, data => created = data, null);
+		RealTimeQuestManager.PublishRoomCreate(new QuestCreateJson { questId = questId }, data => created = data, null);
 		Assert.True(TestServer.RunUntil(() => created != null));
 		RealTimeQuestManager.PublishReady(new QuestReadyJson());
 		RealTimeQuestManager.PublishBattleStart(new QuestBattleStartJson());
 		Assert.True(TestServer.RunUntil(() => RealTimeQuestManager.IsQuest()));
+	}
+
+	/// <summary>A second player: an MQTT client of its own that keeps the last message of each topic.</summary>
+	static IMqttClient Player(string id, ConcurrentDictionary<string, string> last)
+	{
+		IMqttClient client = new MqttClientFactory().CreateMqttClient();
+		client.ApplicationMessageReceivedAsync += e => { last[e.ApplicationMessage.Topic] = e.ApplicationMessage.ConvertPayloadToString(); return Task.CompletedTask; };
+		string[] address = System.Environment.GetEnvironmentVariable("GALMEZA_QUEST_SERVER").Split(':');
+		client.ConnectAsync(new MqttClientOptionsBuilder().WithTcpServer(address[0], int.Parse(address[1])).WithClientId(id).Build()).Wait();
+		client.SubscribeAsync(new MqttClientSubscribeOptionsBuilder().WithTopicFilter("quest/" + id + "/+").WithTopicFilter("quest/room/#").Build()).Wait();
+		return client;
 	}
 
 	[Fact]
@@ -62,6 +76,33 @@ public class QuestTests
 			RealTimeQuestManager.PublishRoomList(new QuestListJson(), data => list = data, null);
 			Assert.True(TestServer.RunUntil(() => list != null));
 			Assert.Equal(RealTimeQuestManager.PlayRoomJson.roomKey, RealTimeQuestManager.RoomList.Single().roomKey);
+
+			RealTimeQuestManager.PublishEnemy(new QuestEnemyJson { bossId = 102 });
+			Assert.True(TestServer.RunUntil(() => RealTimeQuestManager.SelectBossId() == 102));
+			int retries = RealTimeQuestManager.RetryDataList.Count;
+			RealTimeQuestManager.PublishRetry(new QuestRetryJson());
+			Assert.True(TestServer.RunUntil(() => RealTimeQuestManager.RetryDataList.Count == retries + 1));
+			Assert.False(RealTimeQuestManager.IsQuest());
+			Assert.Equal(RealTimeQuestManager.STATUS.ROOM, RealTimeQuestManager.Status);
+
+			// A second player opens a room; the player joins it and both see two players, then leaves and both see one.
+			var seen = new ConcurrentDictionary<string, string>();
+			using (IMqttClient other = Player("second-player", seen))
+			{
+				other.PublishStringAsync("quest/second-player/request/auth", "{}").Wait();
+				other.PublishStringAsync("quest/second-player/request/create", "{\"questId\":1}").Wait();
+				Assert.True(TestServer.RunUntil(() => seen.ContainsKey("quest/second-player/create")));
+				string key = JsonUtility.DeserializeJson<QuestCreateData>(seen["quest/second-player/create"]).receiveJson.room.roomKey;
+				System.Func<int> otherSees = () => seen.TryGetValue("quest/room/" + key, out string room) ? JsonUtility.DeserializeJson<RoomJson>(room).users.Length : 0;
+				RealTimeQuestManager.PublishRoomJoin(new QuestJoinJson { roomKey = key });
+				Assert.True(TestServer.RunUntil(() => RealTimeQuestManager.PlayRoomJson.roomKey == key && RealTimeQuestManager.RoomUserJson.Length == 2 && otherSees() == 2));
+				Assert.Equal(RealTimeQuestManager.STATUS.ROOM, RealTimeQuestManager.Status);
+				int leaves = RealTimeQuestManager.LeaveDataList.Count;
+				RealTimeQuestManager.PublishRoomLeave(new QuestLeaveJson());
+				Assert.True(TestServer.RunUntil(() => RealTimeQuestManager.LeaveDataList.Count == leaves + 1 && otherSees() == 1));
+				Assert.Single(RealTimeQuestManager.RoomUserJson);
+				Assert.Equal(RealTimeQuestManager.STATUS.AUTH, RealTimeQuestManager.Status);
+			}
 		}
 	}
 
@@ -73,7 +114,7 @@ public class QuestTests
 		using (new TestQuestServer())
 		{
 			TestScenes.LoadUser();
-			EnterBattle();
+			EnterBattle(1);
 			Assert.False(CooperationQuestManager.IsSoloQuest());
 			bool started = false;
 			BattleRequest.Start(101, 1, ApiConst.BATTLE_START_FRIST, () => started = true);
@@ -85,10 +126,15 @@ public class QuestTests
 			{
 				int ended = 0;
 				BattleQuestManager.StartUpdateQuestInfo(() => ended++);
-				BattleQuestManager.SetDamage(5000);
+				// Two battles on the Warden: the first's finished 3000 and the second's 2000 so far add up.
+				BattleQuestManager.SetDamage(3000);
+				BattleQuestManager.UpdateQuestInfoNow();
+				Assert.True(TestServer.RunUntil(() => RealTimeQuestManager.RoomBossJson[0].hp == 2000));
+				RealTimeQuestManager.PublishBattleDamage(new QuestRoomDamageJson { bossId = 101, damage = 3000 });
+				BattleQuestManager.SetDamage(2000);
 				BattleQuestManager.UpdateQuestInfoNow();
 				Assert.True(TestServer.RunUntil(() => RealTimeQuestManager.RoomBossJson[0].hp == 0));
-				Assert.Equal(new[] { 1, 0 }, RealTimeQuestManager.DamageViewCount);
+				Assert.Equal(new[] { 3, 0 }, RealTimeQuestManager.DamageViewCount);
 				Assert.Equal(0, ended);
 
 				// The finished battle's damage downs the other boss and clears the quest.
@@ -98,6 +144,14 @@ public class QuestTests
 				BattleQuestManager.UpdateQuestInfoNow();
 				Assert.True(TestServer.RunUntil(() => ended == 1));
 				Assert.Equal("クエストが成功したので、バトルを終了します", ChatManager.systemMessages.Last());
+
+				// A quest past its time limit (a second) ends failed, and the poll ends the battle.
+				EnterBattle(3);
+				BattleQuestManager.StartUpdateQuestInfo(() => ended++);
+				Assert.True(TestServer.RunUntil(() => RealTimeQuestManager.IsQuestFailed()));
+				BattleQuestManager.UpdateQuestInfoNow();
+				Assert.True(TestServer.RunUntil(() => ended == 2));
+				Assert.Equal("クエスト失敗したので、バトルを終了します", ChatManager.systemMessages.Last());
 			}
 			finally
 			{
@@ -124,6 +178,10 @@ public class QuestTests
 			window.SetActive(false);
 			Host.SetField(rooms, "window", window);
 			Host.SetField(panel, "questListWindow", rooms);
+			Text detail = Galmeza.Example.Scenes.Part<Text>(root, "Detail");
+			Slider mode = Galmeza.Example.Scenes.Part<Slider>(root, "Mode");
+			Host.SetField(panel, "detailText", detail);
+			Host.SetField(panel, "modeSelectSlider", mode);
 			root.SetActive(true);
 			try
 			{
@@ -141,9 +199,15 @@ public class QuestTests
 				buttons[1].OnClick();
 				Assert.True(TestServer.RunUntil(() => rooms.transform.Find("Window").gameObject.activeSelf));
 				Assert.Contains("Warden Raid BATTLE", rooms.transform.Find("listText").GetComponent<Text>().text);
+				// The detail view follows the mode slider.
+				Assert.StartsWith("Status : BATTLE", detail.text);
+				mode.value = 3;
+				panel.OnModeSelectValueChange();
+				Host.RunFrame();
+				Assert.StartsWith("Boss : 2", detail.text);
 				foreach (int i in new[] { 3, 4, 5, 11, 7, 9, 10 }) buttons[i].OnClick();
-				Assert.True(TestServer.RunUntil(() => quest.Server.Received.Count == 8));
-				Assert.Equal(new[] { "auth", "create", "ready", "start", "list", "unready", "damage", "fix" }, quest.Server.Received.Select(r => r.Split(' ')[1]));
+				Assert.True(TestServer.RunUntil(() => quest.Server.Received.Count == 12));
+				Assert.Equal(new[] { "auth", "create", "ready", "start", "list", "join", "leave", "enemy", "retry", "unready", "damage", "fix" }, quest.Server.Received.Select(r => r.Split(' ')[1]));
 			}
 			finally
 			{

@@ -4,7 +4,7 @@
 // room it changed on quest/room/ROOMKEY. It keeps the players, their rooms and the rooms' bosses
 // (from the quests file): auth, list, create, join, leave, enemy, ready, unready, start, damage
 // (the damage so far in a battle), fix (the damage of a finished battle) and retry change that
-// state and answer it.
+// state and answer it; a room whose time limit passes after its start ends failed.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,7 +21,7 @@ namespace QuestServer
 	{
 		/// <summary>The client's RealTimeQuestManager.ROOM_STATUS, CLEAR_STATUS and STATUS values.</summary>
 		const int RoomWait = 0, RoomBattle = 1, RoomEnd = 2;
-		const int ClearNone = 0, ClearDone = 1;
+		const int ClearNone = 0, ClearDone = 1, ClearFailed = 2;
 		const int UserAuth = 1, UserRoom = 2, UserReady = 3, UserBattle = 4;
 
 		sealed class Room
@@ -30,8 +30,10 @@ namespace QuestServer
 			public JObject quest;
 			public readonly List<string> users = new List<string>();
 			public JArray bosses;
-			/// <summary>Each player's damage to each boss.</summary>
-			public readonly Dictionary<(string, int), int> damages = new Dictionary<(string, int), int>();
+			/// <summary>Each player's damage to each boss: of the finished battles (fixed), and with the battle under way.</summary>
+			public readonly Dictionary<(string, int), int> fixedDamages = new Dictionary<(string, int), int>(), damages = new Dictionary<(string, int), int>();
+			/// <summary>When the battle under way started.</summary>
+			public DateTime started;
 			public JArray bonuses;
 		}
 
@@ -136,16 +138,20 @@ namespace QuestServer
 					if (changed.users.Any(c => (int)users[c]["prepare"] == 0)) throw new InvalidOperationException("Not everyone is ready.");
 					changed.room["status"] = RoomBattle;
 					changed.users.ForEach(c => users[c]["status"] = UserBattle);
+					Room room = changed;
+					DateTime started = room.started = DateTime.Now;
+					Task.Delay(TimeSpan.FromMilliseconds((long)room.room["limitMsTime"])).ContinueWith(_ => Fail(room, started));
 					break;
 				case "damage":
 				case "fix":
-					Damage(changed, client, (int)request["bossId"], (int)request["damage"]);
+					Damage(changed, client, (int)request["bossId"], (int)request["damage"], type == "fix");
 					if (type == "fix") user["playNum"] = (int)user["playNum"] + 1;
 					break;
 				case "retry":
 					changed.room["status"] = RoomWait;
 					changed.room["clear"] = ClearNone;
 					changed.damages.Clear();
+					changed.fixedDamages.Clear();
 					changed.bonuses = null;
 					foreach (JToken boss in changed.bosses) { boss["hp"] = boss["hpMax"]; boss["status"] = 0; boss["damages"] = new JArray(); }
 					changed.users.ForEach(c => { users[c]["prepare"] = 0; users[c]["status"] = UserRoom; });
@@ -174,12 +180,15 @@ namespace QuestServer
 			}
 		}
 
-		/// <summary>Sets the player's damage to the boss; the boss's hp is its maximum less all the
-		/// players' damage, and the room is cleared when every boss is down.</summary>
-		void Damage(Room room, string client, int bossId, int damage)
+		/// <summary>Sets the player's damage to the boss: that of the player's finished battles and the
+		/// damage given, which a finished battle's (fix) adds to them; the boss's hp is its maximum less all
+		/// the players' damage, and the room is cleared when every boss is down.</summary>
+		void Damage(Room room, string client, int bossId, int damage, bool fix)
 		{
 			JToken boss = room.bosses.FirstOrDefault(b => (int)b["bossId"] == bossId) ?? throw new InvalidOperationException("No boss " + bossId + ".");
-			room.damages[(client, bossId)] = damage;
+			room.fixedDamages.TryGetValue((client, bossId), out int done);
+			room.damages[(client, bossId)] = done + damage;
+			if (fix) room.fixedDamages[(client, bossId)] = done + damage;
 			int before = (int)boss["hp"];
 			int after = Math.Max(0, (int)boss["hpMax"] - room.damages.Where(d => d.Key.Item2 == bossId).Sum(d => d.Value));
 			boss["hp"] = after;
@@ -196,6 +205,20 @@ namespace QuestServer
 					["index"] = users[c]["index"], ["listClearBonusDto"] = room.quest["clearBonus"],
 				}));
 			}
+		}
+
+		/// <summary>Ends the room failed when the battle that started then is still under way at its time limit.</summary>
+		async Task Fail(Room room, DateTime started)
+		{
+			JObject json;
+			lock (users)
+			{
+				if (room.started != started || (int)room.room["status"] != RoomBattle) return;
+				room.room["status"] = RoomEnd;
+				room.room["clear"] = ClearFailed;
+				json = RoomJson(room);
+			}
+			await Send("quest/room/" + room.room["roomKey"], json);
 		}
 
 		JObject RoomJson(Room room)
