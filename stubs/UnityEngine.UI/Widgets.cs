@@ -50,7 +50,6 @@ namespace UnityEngine.UI
 	{
 		public enum MovementType
 		{
-			Unrestricted,
 			Elastic,
 			Clamped,
 		}

@@ -20,11 +20,8 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public readonly Type type;
-
 		public RequireComponent(Type type)
 		{
-			this.type = type;
 		}
 	}
 }
@@ -35,11 +32,8 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Method)]
 	public sealed class ContextMenu : Attribute
 	{
-		public readonly string itemName;
-
 		public ContextMenu(string itemName)
 		{
-			this.itemName = itemName;
 		}
 	}
 }

@@ -18,7 +18,6 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width = 750;
 		public static int height = 1334;
 	}
 

@@ -31,7 +31,6 @@ namespace UnityEngine
 			return an || bn ? an && bn : ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public static implicit operator bool(Object o) { return !IsNull(o); }
 
 		/// <summary>Destroys the object at the end of the frame, or after t seconds.</summary>
 		public static void Destroy(Object obj, float t = 0f)
@@ -158,8 +157,6 @@ namespace UnityEngine
 		internal bool dontDestroyOnLoad;
 		internal readonly string sceneName = SceneManagement.SceneManager.Active;
 
-		public GameObject() : this("New Game Object") { }
-
 		/// <summary>A RectTransform among the components takes the place of the Transform.</summary>
 		public GameObject(string name, params Type[] components)
 		{
@@ -255,7 +252,6 @@ namespace UnityEngine
 			set { gameObjectValue.name = value; }
 		}
 
-		public Component GetComponent(Type type) { return gameObjectValue.GetComponent(type); }
 		public T GetComponent<T>() { return gameObjectValue.GetComponent<T>(); }
 		public T GetComponentInChildren<T>(bool includeInactive = false) { return gameObjectValue.GetComponentInChildren<T>(includeInactive); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObjectValue.GetComponentsInChildren<T>(includeInactive); }

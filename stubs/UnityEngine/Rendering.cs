@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine): shaders, materials and GL. Drawing keeps the values
-// it is given and draws nothing.
+// Stand-in for the Unity engine (UnityEngine): shaders, materials and GL. Materials keep the values
+// they are given; GL draws nothing.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -57,18 +57,10 @@ namespace UnityEngine
 		public const int TRIANGLES = 4;
 		public const int TRIANGLE_STRIP = 5;
 
-		internal static int mode = -1;
-		internal static Color color;
-		internal static readonly List<Vector3> vertices = new List<Vector3>();
-
-		public static void Begin(int mode)
-		{
-			GL.mode = mode;
-			vertices.Clear();
-		}
-		public static void End() { mode = -1; }
-		public static void Color(Color c) { color = c; }
-		public static void Vertex3(float x, float y, float z) { vertices.Add(new Vector3(x, y, z)); }
+		public static void Begin(int mode) { }
+		public static void End() { }
+		public static void Color(Color c) { }
+		public static void Vertex3(float x, float y, float z) { }
 	}
 }
 
@@ -126,10 +118,6 @@ namespace UnityEngine
 
 	public class ScriptableObject : Object
 	{
-		public static T CreateInstance<T>() where T : ScriptableObject
-		{
-			return (T)System.Activator.CreateInstance(typeof(T), true);
-		}
 	}
 
 	public class Camera : Behaviour
@@ -151,12 +139,9 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
-			return new Sprite { texture = texture, rect = rect };
+			return new Sprite();
 		}
 	}
 
@@ -188,9 +173,6 @@ namespace UnityEngine.Rendering
 {
 	public enum AmbientMode
 	{
-		Skybox = 0,
-		Trilight = 1,
 		Flat = 3,
-		Custom = 4,
 	}
 }

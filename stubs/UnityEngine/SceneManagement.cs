@@ -29,12 +29,10 @@ namespace UnityEngine.SceneManagement
 
 	public class AsyncOperation : YieldInstruction
 	{
-		public bool isDone { get; internal set; }
 		public event Action<AsyncOperation> completed;
 
 		internal void Complete()
 		{
-			isDone = true;
 			if (completed != null) completed(this);
 		}
 	}
@@ -46,7 +44,6 @@ namespace UnityEngine.SceneManagement
 
 		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
-		public static Scene GetActiveScene() { return new Scene { name = active }; }
 		public static Scene GetSceneByName(string name) { return new Scene { name = name }; }
 
 		public static bool SetActiveScene(Scene scene)
@@ -65,18 +62,6 @@ namespace UnityEngine.SceneManagement
 		{
 			var operation = new AsyncOperation();
 			Host.nextFrame.Add(() => Load(sceneName, mode, operation));
-			return operation;
-		}
-
-		public static AsyncOperation UnloadSceneAsync(string sceneName)
-		{
-			var operation = new AsyncOperation();
-			Host.nextFrame.Add(() =>
-			{
-				foreach (GameObject go in GetSceneByName(sceneName).GetRootGameObjects()) Host.DestroyNow(go);
-				loaded.Remove(sceneName);
-				operation.Complete();
-			});
 			return operation;
 		}
 

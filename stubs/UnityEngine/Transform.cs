@@ -1,11 +1,10 @@
 // Stand-in for the Unity engine (UnityEngine): the transform tree. Local position, rotation and
 // scale are kept; world values are composed through the parents as the engine does.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal readonly List<Transform> children = new List<Transform>();
 		Transform parentValue;
@@ -23,7 +22,6 @@ namespace UnityEngine
 		public Transform root { get { return parentValue == null ? this : parentValue.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		public void SetParent(Transform p) { SetParent(p, true); }
 
