@@ -17,12 +17,11 @@ namespace Galmeza
 		}
 
 		/// <summary>
-		/// One of the card illustration bundles (those named under "cards") that hold an asset for
-		/// release, picked at random.
+		/// One of the card illustration bundles (those named under "cards"), picked at random.
 		/// </summary>
 		public static AssetBundleData GetRandomCardAssetData()
 		{
-			List<AssetBundleData> cards = Instance.item.FindAll(x => x.assetBundleName.StartsWith("cards") && x.includeAssets.Exists(a => a.forRelease));
+			List<AssetBundleData> cards = Instance.item.FindAll(x => x.assetBundleName.StartsWith("cards"));
 			return cards[UnityEngine.Random.Range(0, cards.Count)];
 		}
 

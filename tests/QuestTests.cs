@@ -10,12 +10,12 @@ using Xunit;
 
 public class QuestTests
 {
-	/// <summary>Signs in, opens a room of the quest, readies and starts its battle.</summary>
-	static void EnterBattle(int questId)
+	/// <summary>Signs in (unless already), opens a room of the quest, readies and starts its battle.</summary>
+	static void EnterBattle(int questId, bool signIn = true)
 	{
 		QuestAuthData auth = null;
-		RealTimeQuestManager.PublishAuth(new QuestAuthJson { appversion = UniVersionManager.GetVersion(), msversion = 1 }, data => auth = data, null);
-		Assert.True(TestServer.RunUntil(() => auth != null));
+		if (signIn) RealTimeQuestManager.PublishAuth(new QuestAuthJson { appversion = UniVersionManager.GetVersion(), msversion = 1 }, data => auth = data, null);
+		Assert.True(TestServer.RunUntil(() => auth != null || !signIn));
 		QuestCreateData created = null;
 		RealTimeQuestManager.PublishRoomCreate(new QuestCreateJson { questId = questId }, data => created = data, null);
 		Assert.True(TestServer.RunUntil(() => created != null));
@@ -115,6 +115,11 @@ public class QuestTests
 		{
 			TestScenes.LoadUser();
 			EnterBattle(1);
+			// A boss picked in one room is not carried into the next, where the poll below hits the first boss.
+			RealTimeQuestManager.PublishEnemy(new QuestEnemyJson { bossId = 102 });
+			Assert.True(TestServer.RunUntil(() => RealTimeQuestManager.SelectBossId() == 102));
+			EnterBattle(1, false);
+			Assert.Equal(101, RealTimeQuestManager.SelectBossId());
 			Assert.False(CooperationQuestManager.IsSoloQuest());
 			bool started = false;
 			BattleRequest.Start(101, 1, ApiConst.BATTLE_START_FRIST, () => started = true);

@@ -208,9 +208,14 @@ public class SceneFlowTests
 			Assert.Equal(string.Empty, help.text);
 			Assert.False(resident.Find("HelpBg").gameObject.activeSelf);
 
-			// The loading screen's bundle always holds a card for release (c1000000003 holds none).
-			for (int i = 0; i < 30; i++) Assert.Contains(MasterDataAssetList.GetRandomCardAssetData().includeAssets, x => x.forRelease);
-			Assert.True(TestScenes.ChangeTo(SceneID.Load));
+			// With no card for release the change reaches Load with no card added; with one, one is added.
+			foreach (bool forRelease in new[] { false, true })
+			{
+				int shown = resident.Find("HelpBg").GetComponentsInChildren<ProgressCardIllust>(true).Length;
+				MasterDataAssetList.CreateInstance("[{ \"assetBundleName\": \"cards/c13\", \"includeAssets\": [{ \"assetName\": \"cards/c13.png\", \"forRelease\": " + (forRelease ? "true" : "false") + " }] }]");
+				Assert.True(TestScenes.ChangeTo(SceneID.Load));
+				Assert.Equal(shown + (forRelease ? 1 : 0), resident.Find("HelpBg").GetComponentsInChildren<ProgressCardIllust>(true).Length);
+			}
 		}
 	}
 

@@ -167,6 +167,7 @@ namespace QuestServer
 			room.users.Add(client);
 			users[client]["status"] = UserRoom;
 			users[client]["prepare"] = 0;
+			users[client]["bossId"] = 0;
 			users[client]["index"] = room.users.Count - 1;
 		}
 
