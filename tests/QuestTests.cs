@@ -13,9 +13,12 @@ public class QuestTests
 	/// <summary>Signs in (unless already), opens a room of the quest, readies and starts its battle.</summary>
 	static void EnterBattle(int questId, bool signIn = true)
 	{
-		QuestAuthData auth = null;
-		if (signIn) RealTimeQuestManager.PublishAuth(new QuestAuthJson { appversion = UniVersionManager.GetVersion(), msversion = 1 }, data => auth = data, null);
-		Assert.True(TestServer.RunUntil(() => auth != null || !signIn));
+		if (signIn)
+		{
+			QuestAuthData auth = null;
+			RealTimeQuestManager.PublishAuth(new QuestAuthJson { appversion = UniVersionManager.GetVersion(), msversion = 1 }, data => auth = data, null);
+			Assert.True(TestServer.RunUntil(() => auth != null));
+		}
 		QuestCreateData created = null;
 		RealTimeQuestManager.PublishRoomCreate(new QuestCreateJson { questId = questId }, data => created = data, null);
 		Assert.True(TestServer.RunUntil(() => created != null));
