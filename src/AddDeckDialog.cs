@@ -78,13 +78,12 @@ namespace Galmeza
           for (int i = 0; i < cardList.Count; i++)
           {
             // Each entry is looked up again by cid so that sorting uses the current mCard from
-            // DeckManager.
+            // DeckManager; an entry with no lookup result or no mCard is left out.
             UserCardDto dto = DeckManager.GetUserCardDataFromId(cardList[i].tUserCard.cid);
-            remakeUserCardDtoList.Add(dto);
+            if (dto != null && dto.mCard != null) remakeUserCardDtoList.Add(dto);
           }
         }
-        // This sorts ascending by cardNo. Every looked-up entry must have a non-null mCard here,
-        // because the null checks only happen later.
+        // This sorts ascending by cardNo. Every entry kept above has a non-null mCard.
         remakeUserCardDtoList.Sort((a, b) => a.mCard.cardNo - b.mCard.cardNo);
 
         cardPrefab.SetActive(false);

@@ -46,8 +46,7 @@ namespace Galmeza
                 if (cardNo != cardNo2) {
                     return cardNo - cardNo2;
                 }
-                // A full tie returns 1 rather than 0, so the sort never treats two cards as equal.
-                return 1;
+                return 0;
             });
             // One bucket per team. A duplicate id in galmezaIds makes Add throw.
             Dictionary<int, List<UserCardDto>> dictionary = new Dictionary<int, List<UserCardDto>>();

@@ -96,10 +96,9 @@ namespace Galmeza
 
             for (int i = 0, max = addSkillInfo.Count; i < max; i++)
             {
-                // Skill rows from the previous card are destroyed here, but addSkillInfo is never
-                // cleared, so destroyed entries pile up across calls.
                 Destroy(addSkillInfo[ i ]);
             }
+            addSkillInfo.Clear();
 
             // Super skills are added first so they appear above the normal skills. The slot index
             // is passed through even when earlier slots were skipped.

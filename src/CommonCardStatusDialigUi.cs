@@ -77,9 +77,8 @@ namespace Galmeza
                 }
                 if (notHaving != null)
                 {
-                    // The not-owned marker depends on cardData.tUserCard here with no null check,
-                    // unlike the infoView path.
-                    notHaving.SetActive(0 >= cardData.tUserCard.uid);
+                    // A card with no user record, or a uid of zero or less, is not owned.
+                    notHaving.SetActive(cardData.tUserCard == null || 0 >= cardData.tUserCard.uid);
                 }
                 if (SceneChangeManager.gashaRecommendCardList != null)
                 {

@@ -71,13 +71,13 @@ namespace Galmeza
 
         /// <summary>
         /// Fills the merge result for a drawn duplicate. The name and rarity come from the
-        /// pre-merge card when one is given. Both the before and after DTOs are read for skill
-        /// levels and limit breaks, so in practice both must be non-null.
+        /// pre-merge card when one is given. Skill levels and limit breaks compare it with the
+        /// after DTO; with no pre-merge card, the after DTO stands for it and nothing is raised.
         /// </summary>
         public void InitFusionResult(DrawnCardDto dCard)
         {
             UserCardDto afterUserCardDto = dCard.afterUserCardDto;
-            UserCardDto beforeUserCardDto = dCard.beforeUserCardDto;
+            UserCardDto beforeUserCardDto = dCard.beforeUserCardDto ?? afterUserCardDto;
 
             bool isBefore = (beforeUserCardDto != null);
             UserCardDto card = (isBefore) ? beforeUserCardDto : afterUserCardDto;

@@ -169,6 +169,8 @@ public class ProgressManager : SingletonMonoBehaviour<ProgressManager>
         if (disp && (null != datas) && (0 < datas.Count))
         {
             SingletonMonoBehaviour<ProgressManager>.Instance.isCardIllustAnimation = true;
+            // A card coroutine from an earlier showing stops, so only one adds cards.
+            SingletonMonoBehaviour<ProgressManager>.Instance.StopAllCoroutines();
             SingletonMonoBehaviour<ProgressManager>.Instance.StartCoroutine(SingletonMonoBehaviour<ProgressManager>.Instance.CreateProgressCardIllust(ts, datas));
         }
 

@@ -69,9 +69,8 @@ namespace Galmeza
 		{
 			MExternalConst data = MasterDataExternalConst.GetExternalConstData(key);
 			if (data != null) {
-				// float.Parse uses the current culture, so a decimal point may be misread on
-				// locales that use a comma.
-				return float.Parse(data.value);
+				// The master value always has a decimal point, whatever the device's locale.
+				return float.Parse(data.value, System.Globalization.CultureInfo.InvariantCulture);
 			}
 			return defaultText;
 		}

@@ -150,6 +150,9 @@ public class CardTests
 			Assert.Equal(new[] { "Halo" }, rows("legendiaListView"));
 			Assert.True(add.transform.Find("cardNoneText").gameObject.activeSelf);
 			Assert.True(add.transform.Find("legendiaListView").gameObject.activeSelf);
+			// A listed card the user does not have gets no row, and the rest still show.
+			add.Initialize("Halo Pack", new List<UserCardDto> { new UserCardDto { tUserCard = new TUserCard { cid = 42 } }, DeckManager.GetUserCardDataFromId(1000000006) }, DeckManager.NewDackDto.listUserLgdDto);
+			Assert.Equal(new[] { "【R】Pink Medic（No.6）" }, rows("cardListView"));
 			TutorialUi.SetEnd(false, true);
 			Object.DestroyImmediate(check.gameObject);
 		}
@@ -216,6 +219,10 @@ public class CardTests
 			Assert.Equal("Fast scout", dialog.transform.Find("Recommend/Message").GetComponent<Text>().text);
 			dialog.OnClickClose();
 			Assert.True(closed);
+			// In the gacha scene a card with no user record is not owned, and its recommendation shows.
+			dialog.Initialize(new UserCardDto { mCard = unowned.mCard, mCharacter = red.mCharacter, mGalmeza = red.mGalmeza }, true);
+			Assert.True(dialog.transform.Find("NotHaving").gameObject.activeSelf);
+			Assert.True(dialog.transform.Find("Recommend").gameObject.activeSelf);
 			dialog.Initialize(new UserCardDto { mCard = MasterDataCard.GetCardData(1000000002), mCharacter = red.mCharacter, mGalmeza = red.mGalmeza }, false);
 			Host.RunFrame();
 			Assert.Equal(new[] { "1/50", "700" }, new[] { "levelText", "hpText" }.Select(t => area.GetChild(0).Find(t).GetComponent<Text>().text));

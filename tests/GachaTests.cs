@@ -177,6 +177,10 @@ public class GachaTests
 			ui.InitFusionResult(new DrawnCardDto { afterUserCardDto = twin, beforeUserCardDto = twin, manaQuantity = 30 });
 			Assert.True(root.transform.Find("manaObject").gameObject.activeSelf);
 			Assert.False(root.transform.Find("skillFrame").gameObject.activeSelf);
+			// With no pre-merge card the result shows the card, and nothing as raised.
+			ui.InitFusionResult(new DrawnCardDto { afterUserCardDto = Card(10, 3, 2) });
+			Assert.Equal("【H】Red Striker（No.1）", root.transform.Find("nameText").GetComponent<Text>().text);
+			Assert.False(root.transform.Find("limitBreakObject").gameObject.activeSelf);
 
 			bool peak = false;
 			ui.FusionFlashAnimPlay(() => peak = true);

@@ -281,5 +281,6 @@ namespace UnityEngine
 		internal bool awoken, onEnabled, started;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine); }
+		public void StopAllCoroutines() { Host.StopCoroutines(this); }
 	}
 }
