@@ -21,20 +21,20 @@ namespace Galmeza
             // higher hp+atk+def+spd total, then lower deckOrder, then lower cardNo.
             allUserCard.Sort((x, y) =>
             {
-                int num = 0 < SpecialEffectManager.GetSpecialEffects(x.mCard.strCid, stageData, SpecialEffect.Type.ALL, SpecialEffect.Target.CARD).Count ? 1 : 0;
-                int num2 = 0 < SpecialEffectManager.GetSpecialEffects(y.mCard.strCid, stageData, SpecialEffect.Type.ALL, SpecialEffect.Target.CARD).Count ? 1 : 0;
-                if (num != num2) {
-                    return num2 - num;
+                int specialX = 0 < SpecialEffectManager.GetSpecialEffects(x.mCard.strCid, stageData, SpecialEffect.Type.ALL, SpecialEffect.Target.CARD).Count ? 1 : 0;
+                int specialY = 0 < SpecialEffectManager.GetSpecialEffects(y.mCard.strCid, stageData, SpecialEffect.Type.ALL, SpecialEffect.Target.CARD).Count ? 1 : 0;
+                if (specialX != specialY) {
+                    return specialY - specialX;
                 }
                 int scMemberFlag = x.mCharacter.scMemberFlag;
                 int scMemberFlag2 = y.mCharacter.scMemberFlag;
                 if (scMemberFlag != scMemberFlag2) {
                     return scMemberFlag2 - scMemberFlag;
                 }
-                int num3 = CardParam.hp(x) + CardParam.atk(x) + CardParam.def(x) + CardParam.spd(x);
-                int num4 = CardParam.hp(y) + CardParam.atk(y) + CardParam.def(y) + CardParam.spd(y);
-                if (num3 != num4) {
-                    return num4 - num3;
+                int statTotalX = CardParam.hp(x) + CardParam.atk(x) + CardParam.def(x) + CardParam.spd(x);
+                int statTotalY = CardParam.hp(y) + CardParam.atk(y) + CardParam.def(y) + CardParam.spd(y);
+                if (statTotalX != statTotalY) {
+                    return statTotalY - statTotalX;
                 }
                 int deckOrder = x.mCharacter.deckOrder;
                 int deckOrder2 = y.mCharacter.deckOrder;
@@ -49,29 +49,29 @@ namespace Galmeza
                 return 0;
             });
             // One bucket per team. A duplicate id in galmezaIds makes Add throw.
-            Dictionary<int, List<UserCardDto>> dictionary = new Dictionary<int, List<UserCardDto>>();
+            Dictionary<int, List<UserCardDto>> cardsByGalmeza = new Dictionary<int, List<UserCardDto>>();
             int count = galmezaIds.Count;
             for (int i = 0; i < count; i++) {
-                dictionary.Add(galmezaIds[i], new List<UserCardDto>());
+                cardsByGalmeza.Add(galmezaIds[i], new List<UserCardDto>());
             }
             for (int j = allUserCard.Count, i = 0; i < j; i++) {
                 UserCardDto card = allUserCard[i];
                 // Because the list is already sorted, the first cards to reach a bucket are the
                 // best ones, and later cards are dropped once the bucket holds maxNum.
-                if (maxNum <= dictionary[card.mGalmeza.sid].Count) {
+                if (maxNum <= cardsByGalmeza[card.mGalmeza.sid].Count) {
                     continue;
                 }
                 // A character is taken only once per team, so only its best-ranked card is kept.
-                if (dictionary[card.mGalmeza.sid].Find((UserCardDto x) => { return x.mCharacter.chid == card.mCharacter.chid; }) != null) {
+                if (cardsByGalmeza[card.mGalmeza.sid].Find((UserCardDto x) => { return x.mCharacter.chid == card.mCharacter.chid; }) != null) {
                     continue;
                 }
                 // For team 7, "07re" and "07res" are treated as mutually exclusive, so whichever
                 // ranks higher is the one kept.
                 if (card.mGalmeza.sid == 7) {
-                    if (dictionary[card.mGalmeza.sid].Find((UserCardDto x) => { return x.mCharacter.strChid == "07res"; }) != null && card.mCharacter.strChid == "07re") {
+                    if (cardsByGalmeza[card.mGalmeza.sid].Find((UserCardDto x) => { return x.mCharacter.strChid == "07res"; }) != null && card.mCharacter.strChid == "07re") {
                         continue;
                     }
-                    if (dictionary[card.mGalmeza.sid].Find((UserCardDto x) => { return x.mCharacter.strChid == "07re"; }) != null && card.mCharacter.strChid == "07res") {
+                    if (cardsByGalmeza[card.mGalmeza.sid].Find((UserCardDto x) => { return x.mCharacter.strChid == "07re"; }) != null && card.mCharacter.strChid == "07res") {
                         continue;
                     }
                 }
@@ -80,14 +80,14 @@ namespace Galmeza
                 if (card.mCharacter.scMemberFlag == 0 && SpecialEffectManager.GetSpecialEffects(card.mCard.strCid, stageData, SpecialEffect.Type.ALL, SpecialEffect.Target.CARD).Count == 0) {
                     continue;
                 }
-                dictionary[card.mGalmeza.sid].Add(card);
+                cardsByGalmeza[card.mGalmeza.sid].Add(card);
             }
-            List<UserCardDto> list = new List<UserCardDto>();
+            List<UserCardDto> deck = new List<UserCardDto>();
             for (int i = 0; i < count; i++) {
-                list.AddRange(dictionary[galmezaIds[i]]);
+                deck.AddRange(cardsByGalmeza[galmezaIds[i]]);
             }
             SpecialEffectManager.Reset();
-            return list;
+            return deck;
         }
     }
 }

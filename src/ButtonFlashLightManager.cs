@@ -29,16 +29,16 @@ namespace Galmeza
         [SerializeField]
         Sprite goldSprite;
 
-        public static GameObject GetFlashLight(flashType red=flashType.BLUE)
+        public static GameObject GetFlashLight(flashType type=flashType.BLUE)
         {
             if (clone == null)
             {
                 // Instantiate creates the clone on first use only. If that clone is destroyed,
                 // Unity's null check makes the next call create a new one.
-                clone = (GameObject)Instantiate(Instance.flashLight, Vector3.zero, Quaternion.identity);
+                clone = Instantiate(Instance.flashLight, Vector3.zero, Quaternion.identity);
              }
             var img = clone.GetComponent<Image>();
-            switch (red)
+            switch (type)
             {
                 case flashType.BLUE:
                     img.sprite = Instance.blueSprite;

@@ -14,27 +14,27 @@ namespace Galmeza
 			switch (filterMode)
 			{
 			case 0:
-				SceneChangeManager.SelectGalmeza = 101;
+				SceneChangeManager.SelectGalmeza = SceneChangeManager.RECENTLY;
 				SceneChangeManager.FilterUserCard = PartyManager.GetRecentlyCardList(100);
 				break;
 			case 1:
-				SceneChangeManager.SelectGalmeza = 102;
+				SceneChangeManager.SelectGalmeza = SceneChangeManager.REGIST;
 				SceneChangeManager.FilterUserCard = DeckManager.GetAllUserCard();
 				break;
 			case 2:
-				SceneChangeManager.SelectGalmeza = 103;
+				SceneChangeManager.SelectGalmeza = SceneChangeManager.FAVORITE;
 				SceneChangeManager.FilterUserCard = CardUtility.GetFavoriteCardList();
 				break;
 			case 3:
-				SceneChangeManager.SelectGalmeza = 104;
+				SceneChangeManager.SelectGalmeza = SceneChangeManager.SUPERSKILL;
 				SceneChangeManager.FilterUserCard = CardUtility.GetSuperSkillCardList();
 				break;
 			case 4:
-				SceneChangeManager.SelectGalmeza = 105;
+				SceneChangeManager.SelectGalmeza = SceneChangeManager.LIMITBREAK;
 				SceneChangeManager.FilterUserCard = CardUtility.GetLimitBreakCardList();
 				break;
 			case 5:
-				SceneChangeManager.SelectGalmeza = 100;
+				SceneChangeManager.SelectGalmeza = SceneChangeManager.GALMEZA_ALL;
 				SceneChangeManager.FilterUserCard = DeckManager.GetAllUserCard();
 				break;
 			}

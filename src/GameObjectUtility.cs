@@ -8,8 +8,8 @@ namespace Galmeza
         public static void  RemoveAllChild(GameObject gameObject) {
             // Destroy is deferred until the end of the frame, so the child count and indices stay
             // stable while the loop runs.
-            for (int i = gameObject.transform.childCount, j = 0; j < i; j++) {
-                Transform child = gameObject.transform.GetChild(j);
+            for (int childCount = gameObject.transform.childCount, i = 0; i < childCount; i++) {
+                Transform child = gameObject.transform.GetChild(i);
                 Object.Destroy(child.gameObject);
             }
         }
