@@ -22,19 +22,19 @@ namespace Galmeza {
 			count = 0;
 		}
 		
-		public static void StartUpdateQuestInfo (System.Action QuestClearAction) {
+		public static void StartUpdateQuestInfo (System.Action questEndAction) {
 			// Clears any pending damage so a value from an earlier battle is never sent in this
 			// one.
 			bossDamage = -1;
 
-			SingletonMonoBehaviour<BattleManager>.Instance.StartCoroutine(BattleQuestManager.UpdateQuestInfo(QuestClearAction));
+			SingletonMonoBehaviour<BattleManager>.Instance.StartCoroutine(BattleQuestManager.UpdateQuestInfo(questEndAction));
 		}
 
 		/// <summary>
 		/// Polls once per interval and then restarts itself as a new coroutine until the quest is
 		/// decided or the battle ends.
 		/// </summary>
-		static IEnumerator UpdateQuestInfo (System.Action QuestClearAction) {
+		static IEnumerator UpdateQuestInfo (System.Action questEndAction) {
 			count = MAX_COUNT;
 
 			if (BattleStageManager.info == null) {	//他のタスクでバトルが終了された場合
@@ -89,12 +89,12 @@ namespace Galmeza {
 			if (!string.IsNullOrEmpty(showEndText))
 			{
 				ChatManager.CreateQuestSystemMessage(showEndText, 0, SystemMessageFlag.SHOW, SystemMessageBoldFlag.CENTER);
-				QuestClearAction();
+				questEndAction();
 			}
 			else if (SingletonMonoBehaviour<BattleManager>.DoesInstanceExist())
 			{ 
 				// Restart only while the battle manager exists; otherwise polling stops for good.
-				SingletonMonoBehaviour<BattleManager>.Instance.StartCoroutine(BattleQuestManager.UpdateQuestInfo(QuestClearAction));
+				SingletonMonoBehaviour<BattleManager>.Instance.StartCoroutine(BattleQuestManager.UpdateQuestInfo(questEndAction));
 			}
 		}
 	}

@@ -52,7 +52,7 @@ namespace Galmeza {
 			BattleStageManager.info = null;
 			StartRequestCompleteAction = RequestComplete;
 			ErrorCompleteAction = RequestFailed;
-			RequestQueuePack reqQueuePack = Api.CreateReqeustQueuePack( new Action( StartRequestComplete ), new Action<ErrorDto>( StartRequestFailed ) );
+			RequestQueuePack reqQueuePack = Api.CreateReqeustQueuePack( StartRequestComplete, StartRequestFailed );
 
 			RegistBattleStartDto regsiterEntity = new RegistBattleStartDto();
 			regsiterEntity.stageId = stageId;
@@ -75,7 +75,7 @@ namespace Galmeza {
 					break;
 			}
 
-			ServerData.RequestAddDataPack( reqQueuePack, "stageid_" + stageId, ( object )SceneChangeManager.CurrentStageIndex );
+			ServerData.RequestAddDataPack( reqQueuePack, "stageid_" + stageId, SceneChangeManager.CurrentStageIndex );
 			LogManager.RequestLog( reqQueuePack );
 			PlayerManager.LoadUserInfo ( reqQueuePack );
 			PlayerManager.showFriend ( reqQueuePack );
@@ -96,11 +96,11 @@ namespace Galmeza {
 			var enemyList = form.battleStartDto.listBattleDto;
 			// Enemy cards are pushed into the deck cache so later lookups by card can resolve
 			// them.
-			int enemyListIndex = enemyList.Count;
-			for ( int i = 0; i < enemyListIndex; i++ ) {
+			int enemyListCount = enemyList.Count;
+			for ( int i = 0; i < enemyListCount; i++ ) {
 				var unitList = enemyList[i].listEnemyDto;
-				int unitListIndex = unitList.Count;
-				for ( int j = 0; j < unitListIndex; j++ ) {
+				int unitListCount = unitList.Count;
+				for ( int j = 0; j < unitListCount; j++ ) {
 					DeckManager.UpdateUserCardDto( unitList[j].enemyCardDto );
 				}
 			}
@@ -151,7 +151,7 @@ namespace Galmeza {
 		public static void Restart( int stageId, Action RequestComplete, Action<ErrorDto> RequestFailed = null ) {
 			BattleStageManager.info = null;
 			ErrorCompleteAction = RequestFailed;
-			RequestQueuePack reqQueuePack = Api.CreateReqeustQueuePack( RequestComplete, new Action<ErrorDto>( StartRequestFailed ) );
+			RequestQueuePack reqQueuePack = Api.CreateReqeustQueuePack( RequestComplete, StartRequestFailed );
 			RegistBattleRestartDto registerEntity = new RegistBattleRestartDto();
 			registerEntity.stageId = stageId;
 
@@ -207,7 +207,7 @@ namespace Galmeza {
 			ErrorCompleteAction = RequestFailed;
 			// End errors share the start error handler, so a battle-state error here also clears
 			// the resume record.
-			RequestQueuePack reqQueuePack = Api.CreateReqeustQueuePack( new Action( EndRequestComplete ), new Action<ErrorDto>( StartRequestFailed ) );
+			RequestQueuePack reqQueuePack = Api.CreateReqeustQueuePack( EndRequestComplete, StartRequestFailed );
 
 			RegistBattleClearDto registerEntity = new RegistBattleClearDto();
 			registerEntity.stageId = stageId;

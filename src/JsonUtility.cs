@@ -10,8 +10,8 @@ public class JsonUtility {
 	}
 	//文字列を指定して簡易的にJSON文字列を作る。
 	public static string CreateJsonSimple(string key,string value){
-		Dictionary<string,object> deckHashDictionary = new Dictionary<string, object>{{key, value}};
-		return SRF.Json.Serialize(deckHashDictionary);
+		Dictionary<string,object> jsonObject = new Dictionary<string, object>{{key, value}};
+		return SRF.Json.Serialize(jsonObject);
 	}
 	public static Dictionary<string,object> ParseJson(string text) {
 		return DeserializeJson(text);

@@ -12,12 +12,12 @@ namespace Galmeza
 		/// id is a long and is compared against wwId. Returns the first match or the type's
 		/// default.
 		/// </summary>
-		public static MWhiteWord GetLegendiaData(long id)
+		public static MWhiteWord GetWhiteWordData(long id)
 		{
 			return Instance.item.Find(x => x.wwId == id);
 		}
 
-		public static List<MWhiteWord> GetAllLegendiaData()
+		public static List<MWhiteWord> GetAllWhiteWordData()
 		{
 			return Instance.item;
 		}

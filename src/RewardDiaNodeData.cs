@@ -64,10 +64,10 @@ namespace Galmeza
 			
 			// The reward id must be numeric; long.Parse throws otherwise and the row stays half
 			// filled.
-			long missionId = long.Parse(missionReward.id);
+			long legendiaId = long.Parse(missionReward.id);
 
 			// No、名前、獲得条件を表示する
-			MLegendia mLgd = MasterDataLegendia.GetLegendiaData(missionId);
+			MLegendia mLgd = MasterDataLegendia.GetLegendiaData(legendiaId);
 			if(mLgd != null){
 				diaNumber.text = "No." + mLgd.lgdNo;
 				diaName.text = mLgd.name;

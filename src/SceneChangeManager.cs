@@ -386,7 +386,7 @@ namespace Galmeza
 			set { Instance.isQuestSelect = value;}
 		}
 
-		private static List<SceneID> sceneIds = new List<SceneID> {SceneID.Battle, SceneID.CutSceneEvent, SceneID.Title, SceneID.TermsOfService, SceneID.Load};
+		private static List<SceneID> singleLoadSceneIds = new List<SceneID> {SceneID.Battle, SceneID.CutSceneEvent, SceneID.Title, SceneID.TermsOfService, SceneID.Load};
 
 		private string bgName = "haikei01_a";
 		private SceneID nextScene = SceneID.None;
@@ -414,7 +414,7 @@ namespace Galmeza
 			DialogManager.ClearEntry();
 
 			Instance.nextScene = nextScene;
-			Instance.StartCoroutine(SceneChange2(currentScene, nextScene));
+			Instance.StartCoroutine(SceneChangeCoroutine(currentScene, nextScene));
 
 			TutorialUi.SetEnd(false, true);
 			
@@ -424,7 +424,7 @@ namespace Galmeza
 
 		}
 		
-		static private IEnumerator SceneChange2(SceneID currentScene, SceneID nextScene)
+		static private IEnumerator SceneChangeCoroutine(SceneID currentScene, SceneID nextScene)
 		{
 			ProgressManager.IncLoadCount();
 			ProgressManager.UpdateLoadingProgress(0.0f);
@@ -473,7 +473,7 @@ namespace Galmeza
 				}
 			}
 
-			if (sceneIds.Exists(x => {return (x == currentScene || x == nextScene);})) {
+			if (singleLoadSceneIds.Exists(x => {return (x == currentScene || x == nextScene);})) {
 				SceneManager.ChangeScene(nextScene, true, () => { 
 					isLoading = false;
 				});
@@ -573,36 +573,36 @@ namespace Galmeza
 					return false;
 				} else {
 					// プッシュ通知メッセージからリンク情報抽出
-					string[] param = msg.Split('?');
+					string[] linkParts = msg.Split('?');
 
 					// ?の後にパラメーターがないかもしれないので、対応
-					string sceneName = param[0];
-					List<string> sp = 1 < param.Length ? new List<string>(param[1].Split('&')) : new List<string>();
-					SceneID sid;
+					string sceneName = linkParts[0];
+					List<string> queryParams = 1 < linkParts.Length ? new List<string>(linkParts[1].Split('&')) : new List<string>();
+					SceneID sceneId;
 					try {
-						sid = (SceneID) Enum.Parse(typeof(SceneID), sceneName);
+						sceneId = (SceneID) Enum.Parse(typeof(SceneID), sceneName);
 					} catch (ArgumentException) {
 						return false;
 					}
-					if (!Enum.IsDefined(typeof(SceneID), sid)) {
+					if (!Enum.IsDefined(typeof(SceneID), sceneId)) {
 						return false;
 					}
-					int max = sp.Count;
+					int max = queryParams.Count;
 					for(int i=0;i<max;i++){
-						string[] sp2 = sp[i].Split('=');
-						if (1 < sp2.Length) {
+						string[] keyValue = queryParams[i].Split('=');
+						if (1 < keyValue.Length) {
 							Type type = typeof(SceneChangeManager);
-							PropertyInfo prop = type.GetProperty(sp2[0], BindingFlags.Public | BindingFlags.Static);
+							PropertyInfo prop = type.GetProperty(keyValue[0], BindingFlags.Public | BindingFlags.Static);
 							int propValue;
 							if (prop != null
 							    && prop.PropertyType == typeof(int)
 							    && prop.GetSetMethod() != null
-							    && int.TryParse(sp2[1], out propValue)) {
+							    && int.TryParse(keyValue[1], out propValue)) {
 								prop.SetValue(Instance, propValue, null);
 							}
 						}
 					}
-					Instance.StartCoroutine(Instance.NextScene(SceneManager.CurrentSceneId, sid));
+					Instance.StartCoroutine(Instance.NextScene(SceneManager.CurrentSceneId, sceneId));
 				}
 				return true;
 			}
@@ -655,10 +655,9 @@ namespace Galmeza
 		}
 
 		public static void OnApplicationQuitCancel() {
-			System.Action act = () => {
+			SystemDialog.CloseDialog(() => {
 				SceneChangeManager.Instance.isApplicationQuitDialog = false;
-			};
-			SystemDialog.CloseDialog(act);
+			});
 		}
 	}
 }

@@ -29,10 +29,10 @@ namespace Galmeza
 		/// </summary>
 		/// <returns>The text.</returns>
 		/// <param name="key">Key.</param>
-		/// <param name="defaultText">Default text.</param>
-		public static int GetExternalConstxtText(string key, int defaultText)
+		/// <param name="defaultValue">Default value.</param>
+		public static int GetExternalConstxtText(string key, int defaultValue)
 		{
-			// A missing key gives defaultText. A key that is present but holds a value that cannot
+			// A missing key gives defaultValue. A key that is present but holds a value that cannot
 			// be parsed throws instead of falling back.
 			MExternalConst data = MasterDataExternalConst.GetExternalConstData(key);
 			if (data != null) {
@@ -40,7 +40,7 @@ namespace Galmeza
 				// text.
 				return int.Parse(data.value);
 			}
-			return defaultText;
+			return defaultValue;
 		}
 
 		/// <summary>
@@ -48,15 +48,15 @@ namespace Galmeza
 		/// </summary>
 		/// <returns>The text.</returns>
 		/// <param name="key">Key.</param>
-		/// <param name="defaultText">Default text.</param>
-		public static uint GetExternalConstxtText(string key, uint defaultText)
+		/// <param name="defaultValue">Default value.</param>
+		public static uint GetExternalConstxtText(string key, uint defaultValue)
 		{
 			MExternalConst data = MasterDataExternalConst.GetExternalConstData(key);
 			if (data != null) {
 				// uint.Parse rejects negative values and text that cannot be parsed.
 				return uint.Parse(data.value);
 			}
-			return defaultText;
+			return defaultValue;
 		}
 
 		/// <summary>
@@ -64,15 +64,15 @@ namespace Galmeza
 		/// </summary>
 		/// <returns>The text.</returns>
 		/// <param name="key">Key.</param>
-		/// <param name="defaultText">Default text.</param>
-		public static float GetExternalConstxtText(string key, float defaultText)
+		/// <param name="defaultValue">Default value.</param>
+		public static float GetExternalConstxtText(string key, float defaultValue)
 		{
 			MExternalConst data = MasterDataExternalConst.GetExternalConstData(key);
 			if (data != null) {
 				// The master value always has a decimal point, whatever the device's locale.
 				return float.Parse(data.value, System.Globalization.CultureInfo.InvariantCulture);
 			}
-			return defaultText;
+			return defaultValue;
 		}
 
 		/// <summary>
