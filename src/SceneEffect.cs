@@ -68,17 +68,17 @@ namespace Galmeza
 		{
 			this.anim = anim;
 			this.animationClip = animationClip;
-			Transform transform = base.transform.Find("materials");
-			MeshRenderer[] componentsInChildren = GetComponentsInChildren<MeshRenderer>();
+			Transform materialsNode = base.transform.Find("materials");
+			MeshRenderer[] meshRenderers = GetComponentsInChildren<MeshRenderer>();
 			int i = 0;
-			for (int num = componentsInChildren.Length; i < num; i++)
+			for (int num = meshRenderers.Length; i < num; i++)
 			{
-				Material sharedMaterial = componentsInChildren[i].sharedMaterial;
+				Material sharedMaterial = meshRenderers[i].sharedMaterial;
 				if (sharedMaterial.shader.name == "Standard")
 				{
 					string tag = sharedMaterial.GetTag("RenderType", false);
 					// An "add_" renderer name wins over the material's RenderType tag.
-					if (componentsInChildren[i].name.ToLower().StartsWith("add_"))
+					if (meshRenderers[i].name.ToLower().StartsWith("add_"))
 					{
 						sharedMaterial.shader = Shader.Find("Galmeza/Effect/Add");
 					}
@@ -99,7 +99,7 @@ namespace Galmeza
 				sharedMaterial.renderQueue = -1;
 			}
 			// Throws if no "materials" child exists, since Find then returns null.
-			UnityEngine.Object.DestroyImmediate(transform.gameObject);
+			UnityEngine.Object.DestroyImmediate(materialsNode.gameObject);
 		}
 
 		/// <summary>
@@ -108,56 +108,56 @@ namespace Galmeza
 		/// </summary>
 		public void Awake()
 		{
-			GameObject gameObject = new GameObject("SSRoot");
-			gameObject.transform.SetParent(base.transform, false);
-			List<Transform> list = new List<Transform>(GetComponentsInChildren<Transform>());
-			bool flag = false;
-			foreach (Transform item in list.FindAll((Transform x) => x.name.StartsWith("SSB_")))
+			GameObject ssRoot = new GameObject("SSRoot");
+			ssRoot.transform.SetParent(base.transform, false);
+			List<Transform> allTransforms = new List<Transform>(GetComponentsInChildren<Transform>());
+			bool hasSegmentScaleBones = false;
+			foreach (Transform item in allTransforms.FindAll((Transform x) => x.name.StartsWith("SSB_")))
 			{
-				Transform[] componentsInChildren = item.GetComponentsInChildren<Transform>();
+				Transform[] chainTransforms = item.GetComponentsInChildren<Transform>();
 				int i = 0;
-				for (int num = componentsInChildren.Length; i < num; i++)
+				for (int num = chainTransforms.Length; i < num; i++)
 				{
-					Transform transform = componentsInChildren[i];
-					GameObject gameObject2 = new GameObject(transform.name);
-					gameObject2.transform.SetParent(gameObject.transform, false);
-					gameObject2.transform.position = transform.position;
-					gameObject2.transform.rotation = transform.rotation;
-					gameObject2.transform.localScale = transform.localScale;
+					Transform bone = chainTransforms[i];
+					GameObject flatBone = new GameObject(bone.name);
+					flatBone.transform.SetParent(ssRoot.transform, false);
+					flatBone.transform.position = bone.position;
+					flatBone.transform.rotation = bone.rotation;
+					flatBone.transform.localScale = bone.localScale;
 					// Nested "SSB_" roots would add the same transform twice and Add would throw
 					// on the duplicate key.
-					segmentScaleBones.Add(transform, gameObject2.transform);
+					segmentScaleBones.Add(bone, flatBone.transform);
 				}
 				segmentScaleBoneRoots.Add(item);
-				flag = true;
+				hasSegmentScaleBones = true;
 			}
-			if (flag)
+			if (hasSegmentScaleBones)
 			{
-				SkinnedMeshRenderer[] componentsInChildren2 = GetComponentsInChildren<SkinnedMeshRenderer>();
+				SkinnedMeshRenderer[] skinnedMeshRenderers = GetComponentsInChildren<SkinnedMeshRenderer>();
 				int j = 0;
-				for (int num2 = componentsInChildren2.Length; j < num2; j++)
+				for (int num2 = skinnedMeshRenderers.Length; j < num2; j++)
 				{
-					SkinnedMeshRenderer skinnedMeshRenderer = componentsInChildren2[j];
+					SkinnedMeshRenderer skinnedMeshRenderer = skinnedMeshRenderers[j];
 					// The bones getter returns a copy, so the edited array must be assigned back
 					// for skinning to change.
 					Transform[] bones = skinnedMeshRenderer.bones;
-					int num3 = 0;
-					int num4 = skinnedMeshRenderer.bones.Length;
-					bool flag2 = false;
-					for (int k = 0; k < num4; k++)
+					int boneIndex = 0;
+					int boneCount = skinnedMeshRenderer.bones.Length;
+					bool bonesReplaced = false;
+					for (int k = 0; k < boneCount; k++)
 					{
-						Transform transform2 = skinnedMeshRenderer.bones[k];
-						if (segmentScaleBones.ContainsKey(transform2))
+						Transform bone = skinnedMeshRenderer.bones[k];
+						if (segmentScaleBones.ContainsKey(bone))
 						{
-							bones[num3++] = segmentScaleBones[transform2];
-							flag2 = true;
+							bones[boneIndex++] = segmentScaleBones[bone];
+							bonesReplaced = true;
 						}
 						else
 						{
-							bones[num3++] = transform2;
+							bones[boneIndex++] = bone;
 						}
 					}
-					if (flag2)
+					if (bonesReplaced)
 					{
 						skinnedMeshRenderer.bones = bones;
 					}
@@ -180,19 +180,18 @@ namespace Galmeza
 			for (int num = nodes.Count; i < num; i++)
 			{
 				nodes[i].materials.Clear();
-				GameObject gameObject = nodes[i].baseNode;
+				GameObject shownNode = nodes[i].baseNode;
 				if (nodes[i].femaleNode != null)
 				{
-					bool flag = isMales.Contains(nodes[i].unitId);
-					if (flag)
+					if (isMales.Contains(nodes[i].unitId))
 					{
-						gameObject.SetActive(true);
+						shownNode.SetActive(true);
 						nodes[i].femaleNode.SetActive(false);
 					}
 					else
 					{
-						gameObject = nodes[i].femaleNode;
-						gameObject.SetActive(true);
+						shownNode = nodes[i].femaleNode;
+						shownNode.SetActive(true);
 						nodes[i].baseNode.SetActive(false);
 					}
 				}
@@ -210,13 +209,13 @@ namespace Galmeza
 				}
 				// A unit with no colour entry, or an unmatched colour, is tinted white.
 				Color color = ((colorSetting != null) ? colorSetting.color : Color.white);
-				Renderer[] componentsInChildren = gameObject.GetComponentsInChildren<Renderer>();
+				Renderer[] renderers = shownNode.GetComponentsInChildren<Renderer>();
 				int j = 0;
-				for (int num2 = componentsInChildren.Length; j < num2; j++)
+				for (int num2 = renderers.Length; j < num2; j++)
 				{
 					// Renderer.materials creates per-renderer instances, so the tint never reaches
 					// shared materials.
-					Material[] materials = componentsInChildren[j].materials;
+					Material[] materials = renderers[j].materials;
 					int k = 0;
 					for (int num3 = materials.Length; k < num3; k++)
 					{
@@ -231,12 +230,12 @@ namespace Galmeza
 		/// </summary>
 		public void Play()
 		{
-			AnimatorOverrideController runtimeAnimatorController = new AnimatorOverrideController
+			AnimatorOverrideController overrideController = new AnimatorOverrideController
 			{
 				runtimeAnimatorController = anim.runtimeAnimatorController
 			};
-			runtimeAnimatorController["Effect"] = animationClip;
-			anim.runtimeAnimatorController = runtimeAnimatorController;
+			overrideController["Effect"] = animationClip;
+			anim.runtimeAnimatorController = overrideController;
 			anim.Rebind();
 			anim.Play("Effect", 0, 0f);
 		}
@@ -280,22 +279,22 @@ namespace Galmeza
 				Transform child = parent.GetChild(i);
 				// Every child under a root must be in the map; one added after Awake throws
 				// KeyNotFoundException.
-				Transform transform = segmentScaleBones[child];
-				transform.position = child.position;
-				transform.rotation = child.rotation;
-				transform.localScale = child.localScale;
+				Transform flatBone = segmentScaleBones[child];
+				flatBone.position = child.position;
+				flatBone.rotation = child.rotation;
+				flatBone.localScale = child.localScale;
 			}
 			parent.localScale = Vector3.one;
 			for (int j = 0; j < childCount; j++)
 			{
-				Transform child2 = parent.GetChild(j);
-				Transform transform2 = segmentScaleBones[child2];
-				Vector3 localPosition = child2.localPosition;
+				Transform child = parent.GetChild(j);
+				Transform flatBone = segmentScaleBones[child];
+				Vector3 localPosition = child.localPosition;
 				// Holds the child at its pre-reset world position while its own children are
 				// processed.
-				child2.position = transform2.position;
-				UpdateSegmentScale(child2);
-				child2.localPosition = localPosition;
+				child.position = flatBone.position;
+				UpdateSegmentScale(child);
+				child.localPosition = localPosition;
 			}
 		}
 	}
