@@ -141,43 +141,43 @@ namespace Galmeza
 		}
 
 		// コイン増やす
-		public static void IncreaseCoin( int param )
+		public static void IncreaseCoin( int amount )
 		{
 			// A negative amount is ignored, so this method can never lower the balance.
-			if( param < 0 ){ return; }
-			Instance.item.userdata_basis.coin += Mathf.Min( param, int.MaxValue - Instance.item.userdata_basis.coin );
+			if( amount < 0 ){ return; }
+			Instance.item.userdata_basis.coin += Mathf.Min( amount, int.MaxValue - Instance.item.userdata_basis.coin );
 			Instance.item.userdata_basis.coin = Mathf.Min( Instance.item.userdata_basis.coin, int.MaxValue );
 		}
 
 		// コイン減らす
-		public static bool DecreaseCoin( int param )
+		public static bool DecreaseCoin( int amount )
 		{
 			// Refuses a negative amount or one larger than the balance and returns false. In that
 			// case the balance is left unchanged.
-			if( param < 0 ){ return false; }
+			if( amount < 0 ){ return false; }
 			// Example: with coin at 50, DecreaseCoin(60) returns false and coin stays 50.
-			if( Instance.item.userdata_basis.coin < param ){ return false; }
-			Instance.item.userdata_basis.coin -= param;
+			if( Instance.item.userdata_basis.coin < amount ){ return false; }
+			Instance.item.userdata_basis.coin -= amount;
 			Instance.item.userdata_basis.coin = Mathf.Max( Instance.item.userdata_basis.coin, 0 );
 			return true;
 		}
 
 		// ダイヤ増やす
-		public static void IncreaseDiamond( int param )
+		public static void IncreaseDiamond( int amount )
 		{
-			if( param < 0 ){ return; }
-			Instance.item.userdata_basis.diamond += Mathf.Min( param, int.MaxValue - Instance.item.userdata_basis.diamond );
+			if( amount < 0 ){ return; }
+			Instance.item.userdata_basis.diamond += Mathf.Min( amount, int.MaxValue - Instance.item.userdata_basis.diamond );
 			Instance.item.userdata_basis.diamond = Mathf.Min( Instance.item.userdata_basis.diamond, int.MaxValue );
 		}
 
 		// ダイヤ減らす
-		public static bool DecreaseDiamond( int param )
+		public static bool DecreaseDiamond( int amount )
 		{
 			// Same rules as DecreaseCoin: returns false and changes nothing when the amount is
 			// negative or larger than the diamond balance.
-			if( param < 0 ){ return false; }
-			if( Instance.item.userdata_basis.diamond < param ){ return false; }
-            Instance.item.userdata_basis.diamond -= param;
+			if( amount < 0 ){ return false; }
+			if( Instance.item.userdata_basis.diamond < amount ){ return false; }
+            Instance.item.userdata_basis.diamond -= amount;
 			Instance.item.userdata_basis.diamond = Mathf.Max( Instance.item.userdata_basis.diamond, 0 );
 			return true;
 		}

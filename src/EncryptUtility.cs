@@ -39,8 +39,8 @@ namespace Galmeza
 		/// Encrypt(byte[]) can be read back.
 		/// </summary>
 		public static byte[] Decrypt(byte[] src) {
-			byte[] password = Encoding.UTF8.GetBytes(EncryptUtility.EncryptKey());
-			return EncryptUtility.Decrypt(src, password, 256, 128, CipherMode.CBC, PaddingMode.PKCS7);
+			byte[] key = Encoding.UTF8.GetBytes(EncryptUtility.EncryptKey());
+			return EncryptUtility.Decrypt(src, key, 256, 128, CipherMode.CBC, PaddingMode.PKCS7);
 		}
 		public static string Decrypt(string text) {
 			byte[] src = Convert.FromBase64String(text);
@@ -93,10 +93,9 @@ namespace Galmeza
 				// このコピー先のバッファをKeyにする。
 				// ※32バイトに満たない場合は0埋めされる。32バイト以上だと追い出される。
 				var keyBuffer = new Byte[32];
-				var bkey = key;
 				for (int i = 0; i < keyBuffer.Length; i++) {
-					if (i < bkey.Length) {
-						keyBuffer[i] = bkey[i];
+					if (i < key.Length) {
+						keyBuffer[i] = key[i];
 					}
 					else {
 						keyBuffer[i] = 0;
@@ -126,8 +125,7 @@ namespace Galmeza
 					rng.GetBytes(randomBytes);
 					// Each character is picked as a random 32-bit value modulo 62.
 					int index = (int)(BitConverter.ToUInt32(randomBytes, 0) % (uint)EncryptUtility.PasswordCharsLength);
-					char obj = EncryptUtility.PasswordChars[index];
-					str.Append(obj);
+					str.Append(EncryptUtility.PasswordChars[index]);
 				}
 			}
 			return str.ToString();

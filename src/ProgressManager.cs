@@ -155,14 +155,14 @@ public class ProgressManager : SingletonMonoBehaviour<ProgressManager>
         // Tips表示テキストをExcelから取得して表示する
         string raw = TextManager.GetExternalConstxtText("ProgressTipsText", string.Empty);
         // Fallback used when the external text is empty, so there is always at least one tip.
-        string[] ts = new string[] { "Tips" };
+        string[] tips = new string[] { "Tips" };
         if (!raw.Equals(string.Empty))
         {
             // The tips come from a JSON string array; an empty array would make Random.Range(0, 0)
             // return 0 and the index below would throw.
-            ts = JsonUtility.DeserializeJson<string[]>(raw);
+            tips = JsonUtility.DeserializeJson<string[]>(raw);
         }
-        SingletonMonoBehaviour<ProgressManager>.Instance.helpText.text = ts[UnityEngine.Random.Range(0, ts.Length)];
+        SingletonMonoBehaviour<ProgressManager>.Instance.helpText.text = tips[UnityEngine.Random.Range(0, tips.Length)];
         SingletonMonoBehaviour<ProgressManager>.Instance.helpBg.SetActive(disp);
 
         // ロード画面にキャラクター画像/TIPSを表示
@@ -171,7 +171,7 @@ public class ProgressManager : SingletonMonoBehaviour<ProgressManager>
             SingletonMonoBehaviour<ProgressManager>.Instance.isCardIllustAnimation = true;
             // A card coroutine from an earlier showing stops, so only one adds cards.
             SingletonMonoBehaviour<ProgressManager>.Instance.StopAllCoroutines();
-            SingletonMonoBehaviour<ProgressManager>.Instance.StartCoroutine(SingletonMonoBehaviour<ProgressManager>.Instance.CreateProgressCardIllust(ts, datas));
+            SingletonMonoBehaviour<ProgressManager>.Instance.StartCoroutine(SingletonMonoBehaviour<ProgressManager>.Instance.CreateProgressCardIllust(tips, datas));
         }
 
         if (!disp)
@@ -189,13 +189,13 @@ public class ProgressManager : SingletonMonoBehaviour<ProgressManager>
     /// <returns></returns>
     public IEnumerator CreateProgressCardIllust(string[]tipsText, List<IncludeAssetData> datas )
     {
-        List<ProgressCardIllust> lists = new List<ProgressCardIllust>();
+        List<ProgressCardIllust> shownCards = new List<ProgressCardIllust>();
         // Runs until SetHelp(false) clears the flag, adding one card every 2 seconds; cards
         // already placed are never removed here.
         while (isCardIllustAnimation)
         {
             // 表示できるカードが残っていなければ、これ以上並べない
-            if (!datas.Exists(d => MasterDataAssetList.CheckLoadDisplayCardIllust(d.assetName, null) && !lists.Exists(p => (null != p) && (null != p.gameObject) && (p.cardname == d.assetName))))
+            if (!datas.Exists(d => MasterDataAssetList.CheckLoadDisplayCardIllust(d.assetName, null) && !shownCards.Exists(p => (null != p) && (null != p.gameObject) && (p.cardname == d.assetName))))
             {
                 yield return null;
                 continue;
@@ -212,12 +212,12 @@ public class ProgressManager : SingletonMonoBehaviour<ProgressManager>
                 {
                     continue;
                 }
-                int max = lists.Count;
+                int max = shownCards.Count;
                 for (int i = 0; i < max; ++i)
                 {
                     // Destroyed cards compare equal to null in Unity, so they are skipped and
                     // their asset can be picked again.
-                    if ((null != lists[i]) && (null != lists[i].gameObject) && (lists[i].cardname == assetName))
+                    if ((null != shownCards[i]) && (null != shownCards[i].gameObject) && (shownCards[i].cardname == assetName))
                     {
                         // 並んでいるカードと同じなら、やり直し
                         isBreak = false;
@@ -251,9 +251,9 @@ public class ProgressManager : SingletonMonoBehaviour<ProgressManager>
                 float threshold_y = 250.0f;
 
                 // 既に表示していたら、それに大きく被らないくてはじく
-                for (int i = 0; i < lists.Count; ++i)
+                for (int i = 0; i < shownCards.Count; ++i)
                 {
-                    ProgressCardIllust p = lists[lists.Count - 1 - i];
+                    ProgressCardIllust p = shownCards[shownCards.Count - 1 - i];
                     if ((null != p) && (null != p.gameObject))
                     {  
                         // x座標で大きく被っているかを判定する
@@ -290,13 +290,13 @@ public class ProgressManager : SingletonMonoBehaviour<ProgressManager>
             progressCardIllust.transform.localPosition = new Vector3(x, y, 0.0f);
 
             //並べる
-            lists.Add(progressCardIllust);
+            shownCards.Add(progressCardIllust);
 
             // wait
             yield return new WaitForSeconds(2.0f);
 
             // 偶数毎に表示テキストを切り替える
-            if ((lists.Count % 2) == 0)
+            if ((shownCards.Count % 2) == 0)
             {
                 SingletonMonoBehaviour<ProgressManager>.Instance.helpText.text = tipsText[UnityEngine.Random.Range(0, tipsText.Length)];
             }
@@ -482,9 +482,9 @@ public class ProgressManager : SingletonMonoBehaviour<ProgressManager>
 	}
 
     /// <summary>値の更新.</summary>
-    public static void UpdateLoadingProgress(float val)
+    public static void UpdateLoadingProgress(float progress)
     {
-		SingletonMonoBehaviour<ProgressManager>.Instance.loading.SetProgressValue(val);
+		SingletonMonoBehaviour<ProgressManager>.Instance.loading.SetProgressValue(progress);
     }
 
     void OnStartAppearLoading()
@@ -528,12 +528,12 @@ public class ProgressManager : SingletonMonoBehaviour<ProgressManager>
     }
 
     /// <summary>値の更新.</summary>
-    public static void UpdateDownloadingProgress(float val)
+    public static void UpdateDownloadingProgress(float progress)
     {
 		if(!DoesInstanceExist()) {
 			return;
 		}
-        SingletonMonoBehaviour<ProgressManager>.Instance.downloading.SetProgressValue(val);
+        SingletonMonoBehaviour<ProgressManager>.Instance.downloading.SetProgressValue(progress);
 	}
 
     public static float MaxStatusForUpdateDownloadingProgress { get; protected set; }
@@ -543,11 +543,11 @@ public class ProgressManager : SingletonMonoBehaviour<ProgressManager>
         MaxStatusForUpdateDownloadingProgress = max;
     }
 
-    public static void UpdateDownloadingProgressFromMaxAndCurrent(float val)
+    public static void UpdateDownloadingProgressFromMaxAndCurrent(float remaining)
     {
         // Turns a remaining amount into a progress ratio: max 200 and 50 left gives 0.75. A max of
         // zero gives a non-finite value.
-        UpdateDownloadingProgress( (MaxStatusForUpdateDownloadingProgress - val) / MaxStatusForUpdateDownloadingProgress );
+        UpdateDownloadingProgress( (MaxStatusForUpdateDownloadingProgress - remaining) / MaxStatusForUpdateDownloadingProgress );
     }
 
     /// <summary>表示/非表示の変更.</summary>
