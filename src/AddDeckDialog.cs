@@ -159,14 +159,14 @@ namespace Galmeza
     {
       // Destroy only takes effect at the end of the frame. The lists are cleared so references to
       // the old rows are dropped right away.
-      int num = cardObjectList.Count;
-      for (int i = 0; i < num; ++i)
+      int count = cardObjectList.Count;
+      for (int i = 0; i < count; ++i)
       {
         GameObject.Destroy(cardObjectList[i]);
       }
       cardObjectList.Clear();
-      num = legendiaObjectList.Count;
-      for (int i = 0; i < num; ++i)
+      count = legendiaObjectList.Count;
+      for (int i = 0; i < count; ++i)
       {
         GameObject.Destroy(legendiaObjectList[i]);
       }

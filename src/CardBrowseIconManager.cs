@@ -68,25 +68,25 @@ namespace Galmeza
 		{
 			if (uCardList != null && index < uCardList.Count)
 			{
-				bool flag = false;
-				int num = 0;
+				bool isSelected = false;
+				int selectedIndex = 0;
 				for (int i = 0; i < selectedCardList.Count; i++)
 				{
 					UserCardDto userCardDto = selectedCardList[i];
 					if (userCardDto.mCard.cid == cardIcon.mCard.cid)
 					{
-						flag = true;
-						num = i;
+						isSelected = true;
+						selectedIndex = i;
 						break;
 					}
 				}
-				if (flag)
+				if (isSelected)
 				{
 					if (selectMode == CardBrowseManager.Mode.Favorite)
 					{
 						// Favorite mode labels with a 1-based slot, e.g. the third selected card
 						// shows slot 3.
-						cardIcon.DispSet(true, "公開設定" + (num + 1));
+						cardIcon.DispSet(true, "公開設定" + (selectedIndex + 1));
 					}
 					else
 					{

@@ -41,7 +41,6 @@ namespace Galmeza
             DeleteAddData();
 
             cardInfoScrollRect.verticalNormalizedPosition = 1f;
-            var mCard = card.mCard;
             TUserCard userCard = card.tUserCard;
             // In the gacha scene, a card with a user record but a uid of zero or less counts as
             // not owned, so master-only parameters are shown. This line is reached only when
@@ -50,13 +49,13 @@ namespace Galmeza
             GameObject paramPrefab = null;
             if (!isMCard)
             {
-                paramPrefab = Instantiate(baseParamPrefab) as GameObject;
+                paramPrefab = Instantiate(baseParamPrefab);
                 FriendHomeCardParam prefabParam = paramPrefab.GetComponent<FriendHomeCardParam>();
                 prefabParam.Initialize(card);
             }
             else
             {
-                paramPrefab = Instantiate(baseParamMCardPrefab) as GameObject;
+                paramPrefab = Instantiate(baseParamMCardPrefab);
                 GashaCardBaseParam prefabParam = paramPrefab.GetComponent<GashaCardBaseParam>();
                 prefabParam.Initialize(card);
             }

@@ -88,10 +88,10 @@ namespace Galmeza
 
 			for(int i = 0;i < allUserCardCount;i++)
 			{
-				int  numLimitOverIncrease = CardParam.CalcLimitLevel(allUserCardDto[i]);
+				int  limitBreakCount = CardParam.CalcLimitLevel(allUserCardDto[i]);
 
 				// Strictly above 5: a card at limit level 5 is left out, 6 is included.
-				if(numLimitOverIncrease > 5)
+				if(limitBreakCount > 5)
 				{
 					listUserCardDto.Add(allUserCardDto[i]);
 				}

@@ -86,11 +86,11 @@ namespace Galmeza
 
             // Either list may be null or empty; the add dialog opens only if at least one holds
             // entries, otherwise the non-add notice opens.
-            var isCardDto = DeckManager.NewDackDto.listUserCardDto != null && DeckManager.NewDackDto.listUserCardDto.Count > 0;
-            var isLgdDto = DeckManager.NewDackDto.listUserLgdDto != null && DeckManager.NewDackDto.listUserLgdDto.Count > 0;
+            var hasCards = DeckManager.NewDackDto.listUserCardDto != null && DeckManager.NewDackDto.listUserCardDto.Count > 0;
+            var hasLgds = DeckManager.NewDackDto.listUserLgdDto != null && DeckManager.NewDackDto.listUserLgdDto.Count > 0;
 
             // デッキ追加処理の結果に応じてダイアログを開く
-            if (isCardDto || isLgdDto)
+            if (hasCards || hasLgds)
             {
                 this.addDeckDialog.Initialize(deck.name, DeckManager.NewDackDto.listUserCardDto, DeckManager.NewDackDto.listUserLgdDto, this.OnAddDeckDialogComplate);
                 this.addDeckDialog.OpenDialog();
@@ -131,10 +131,9 @@ namespace Galmeza
         /// </summary>
         public void EntryDialog()
         {
-            // Both dialogs register with priority 0; the non-add dialog uses the Invitation-named
-            // open and close handlers.
+            // Both dialogs register with priority 0.
             DialogManager.EntryDialog(ADD_DECK_DIALOG_NAME, 0, this.addDeckDialog, this.OpenAddDeckDialog, this.CloseAddDeckDialog);
-            DialogManager.EntryDialog(NON_ADD_DECK_DIALOG_NAME, 0, this.nonAddDeckDialog, this.OpenInvitationDialog, this.CloseInvitationDialog);
+            DialogManager.EntryDialog(NON_ADD_DECK_DIALOG_NAME, 0, this.nonAddDeckDialog, this.OpenNonAddDeckDialog, this.CloseNonAddDeckDialog);
         }
 
         /// <summary>
@@ -169,7 +168,7 @@ namespace Galmeza
         /// <summary>
         /// 非デッキ追加ダイアログを開く(ダイアログマネージャーで管理用)
         /// </summary>
-        public IEnumerator OpenInvitationDialog()
+        public IEnumerator OpenNonAddDeckDialog()
         {
             if (this.nonAddDeckDialog == null)
             {
@@ -182,7 +181,7 @@ namespace Galmeza
         /// <summary>
         /// 非デッキ追加ダイアログを閉じる(ダイアログマネージャーで管理用)
         /// </summary>
-        public IEnumerator CloseInvitationDialog()
+        public IEnumerator CloseNonAddDeckDialog()
         {
             if (this.nonAddDeckDialog == null)
             {

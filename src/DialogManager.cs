@@ -18,12 +18,12 @@ namespace Galmeza
         private struct Command
         {
             public string cmd;
-            public string dialog;
+            public string dialogName;
 
-            public Command(string cmd, string dialog)
+            public Command(string cmd, string dialogName)
             {
                 this.cmd = cmd;
-                this.dialog = dialog;
+                this.dialogName = dialogName;
             }
         }
 
@@ -77,7 +77,7 @@ namespace Galmeza
 
         private IEnumerator ExecCommand(Command command)
         {
-            var data = GetEntryData(command.dialog);
+            var data = GetEntryData(command.dialogName);
 
             if(data != null)
             {

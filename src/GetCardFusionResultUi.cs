@@ -88,14 +88,14 @@ namespace Galmeza
             //レアリティ
             string rarityStr = string.Empty;
             // A rarity outside 1–6 leaves the prefix empty. The name is still shown.
-            switch (card.mCard.rarity)
+            switch ((Character.Rarity)card.mCard.rarity)
             {
-                case 1: rarityStr = "【N】"; break;
-                case 2: rarityStr = "【N+】"; break;
-                case 3: rarityStr = "【R】"; break;
-                case 4: rarityStr = "【H】"; break;
-                case 5: rarityStr = "【L】"; break;
-                case 6: rarityStr = "【V】"; break;
+                case Character.Rarity.N: rarityStr = "【N】"; break;
+                case Character.Rarity.N_PLUS: rarityStr = "【N+】"; break;
+                case Character.Rarity.R: rarityStr = "【R】"; break;
+                case Character.Rarity.H: rarityStr = "【H】"; break;
+                case Character.Rarity.L: rarityStr = "【L】"; break;
+                case Character.Rarity.V: rarityStr = "【V】"; break;
             }
 
             //名前

@@ -99,14 +99,14 @@ namespace Galmeza
             ResultClose();
             //レアリティ
             string rarityStr = string.Empty;
-            switch (card.mCard.rarity)
+            switch ((Character.Rarity)card.mCard.rarity)
             {
-                case 1: rarityStr = "【N】"; break;
-                case 2: rarityStr = "【N+】"; break;
-                case 3: rarityStr = "【R】"; break;
-                case 4: rarityStr = "【H】"; break;
-                case 5: rarityStr = "【L】"; break;
-                case 6: rarityStr = "【V】"; break;
+                case Character.Rarity.N: rarityStr = "【N】"; break;
+                case Character.Rarity.N_PLUS: rarityStr = "【N+】"; break;
+                case Character.Rarity.R: rarityStr = "【R】"; break;
+                case Character.Rarity.H: rarityStr = "【H】"; break;
+                case Character.Rarity.L: rarityStr = "【L】"; break;
+                case Character.Rarity.V: rarityStr = "【V】"; break;
             }
 
             //名前
@@ -133,8 +133,8 @@ namespace Galmeza
                     gameObj.transform.localScale = Vector3.one;
                     gameObj.gameObject.SetActive(true);
 
-                    var skillViewData = gameObj.GetComponent<AbilityViewDataUi>();
-                    skillViewData.Initialize(ability[i]);
+                    var abilityViewData = gameObj.GetComponent<AbilityViewDataUi>();
+                    abilityViewData.Initialize(ability[i]);
                     addSkillInfo.Add(gameObj.gameObject);
                 }
             }

@@ -64,32 +64,32 @@ namespace Galmeza
                     case "CARD":
                         // 名前を取得
                         MCard mCard = MasterDataCard.GetCardData(present.id);
-                        string styles = string.Empty;
+                        string rarityStr = string.Empty;
                         // Rarity outside 1 to 6 leaves the tag empty and the name is shown without
                         // a prefix.
-                        switch (mCard.rarity) {
-                            case 1:
-                                styles = "【N】";
+                        switch ((Character.Rarity)mCard.rarity) {
+                            case Character.Rarity.N:
+                                rarityStr = "【N】";
                                 break;
-                            case 2:
-                                styles = "【N+】";
+                            case Character.Rarity.N_PLUS:
+                                rarityStr = "【N+】";
                                 break;
-                            case 3:
-                                styles = "【R】";
+                            case Character.Rarity.R:
+                                rarityStr = "【R】";
                                 break;
-                            case 4:
-                                styles = "【H】";
+                            case Character.Rarity.H:
+                                rarityStr = "【H】";
                                 break;
-                            case 5:
-                                styles = "【L】";
+                            case Character.Rarity.L:
+                                rarityStr = "【L】";
                                 break;
-                            case 6:
-                                styles = "【V】";
+                            case Character.Rarity.V:
+                                rarityStr = "【V】";
                                 break;
                         }
                         // Example: rarity 3, name "X", cardNo 12, quantity 2 gives "【R】X(No.12) ×
                         // 2".
-                        rewardText.text = styles + mCard.name + "(No." + mCard.cardNo + ")" + " × " + present.quantity;
+                        rewardText.text = rarityStr + mCard.name + "(No." + mCard.cardNo + ")" + " × " + present.quantity;
                         break;
                     // Collectible rewards show the name in the button-styled text instead of the
                     // quantity line, so the two text fields swap visibility here.
