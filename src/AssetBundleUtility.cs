@@ -36,11 +36,10 @@ namespace Galmeza
         /// dependencies adds 4. A dependency shared by several bundles is counted once per bundle.
         /// </summary>
         public static int GetAssetBundleFileCount(string[] paths) {
-            string[] _paths = paths;
             int ret = 0;
-            for (int i = 0; i < _paths.Length; i++) {
+            for (int i = 0; i < paths.Length; i++) {
                 ret++;
-                ret += AssetBundles.AssetBundleManager.GetDependenciesNum(_paths[i]);
+                ret += AssetBundles.AssetBundleManager.GetDependenciesNum(paths[i]);
             }
             return ret;
         }

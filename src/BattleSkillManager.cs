@@ -665,9 +665,7 @@ namespace Galmeza
                 }
             }
 
-            BattleSkillResult newResult = new BattleSkillResult(mainUnit, battleSkill, isCritical, resultList, healResult, resurrecResult, targetEnemy);
-
-            return newResult;
+            return new BattleSkillResult(mainUnit, battleSkill, isCritical, resultList, healResult, resurrecResult, targetEnemy);
         }
 
         /// <summary>

@@ -83,8 +83,7 @@ public class GetNewCardBackManager : MonoBehaviour
 		// Each coroutine waits until playTime reaches 0.4 s and then resets it, giving about one
 		// sound per 0.4 s.
 		if (thunder) {
-			float deltatime = Time.deltaTime;
-			playTime += deltatime;
+			playTime += Time.deltaTime;
 
 			if (thunderCount < 10) {
 				StartCoroutine(playThunder());

@@ -13,9 +13,8 @@ namespace Galmeza
 		protected TJson item;
 		public JsonData()
 		{
-			// For a reference TJson, default is null, so a fresh object is created and item is
-			// never null before Load. For a value type, default is already a usable value.
-			this.item = ((default(TJson) == null) ? System.Activator.CreateInstance<TJson>() : default(TJson));
+			// A fresh object, so item is never null before Load.
+			this.item = new TJson();
 		}
 
         // シングルトンインスタンス

@@ -58,8 +58,8 @@ namespace Galmeza
 			// Takes the first row of this type whose threshold is above exp, which relies on
 			// ascending order. For exp 180 with the next threshold at 250, it returns 70; at or past
 			// the top level no row is left, and it returns 0.
-			MasterWeaponExpTable experience = Instance.item.WeaponExpTable.Find(x => x.type == growthType && x.experience > exp);
-			return experience == null ? 0 : experience.experience - exp;
+			MasterWeaponExpTable nextRow = Instance.item.WeaponExpTable.Find(x => x.type == growthType && x.experience > exp);
+			return nextRow == null ? 0 : nextRow.experience - exp;
 		}
 	}
 }

@@ -74,8 +74,7 @@ namespace Galmeza
 		{
 			// The file's MD5 must match before it is deserialised. On a mismatch the current item
 			// list is left unchanged and false is returned.
-			bool isTrue = Data.CheckMD5(key);
-			if (isTrue) {
+			if (Data.CheckMD5(key)) {
 				item = new List<TMsgPack>(Data.MasterLoad(key, new TMsgPack[0]));
 			}
 			else

@@ -97,13 +97,13 @@ namespace Galmeza
 		/// <param name="value">Value.</param>
 		public static void RequestAddDataPack(RequestQueuePack pack, string type, object value)
 		{
-			AddUserRecordDto showDto = new AddUserRecordDto();
-			showDto.type = type;
+			AddUserRecordDto addDto = new AddUserRecordDto();
+			addDto.type = type;
 			// Value is serialised to JSON and then Base64 encoded, matching the decoding in Get.
-			showDto.value = ApiUtility.EncodeBase64(JsonUtility.SerializeJson(value, false));
+			addDto.value = ApiUtility.EncodeBase64(JsonUtility.SerializeJson(value, false));
 			// The add response goes through RecordGetUpdate as well, so the local cache is
 			// replaced by the returned records.
-			Api.AddReqeustQueueData<UserForm>(pack, showDto, RecordGetUpdate);
+			Api.AddReqeustQueueData<UserForm>(pack, addDto, RecordGetUpdate);
 		}
 	}
 }

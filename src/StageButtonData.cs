@@ -62,10 +62,10 @@ namespace Galmeza {
 
 			});
 
-			int serverUpdateCount = ServerData.Get<int> ("stageid_" + stage.stageId, -1);
+			int storedStageId = ServerData.Get<int> ("stageid_" + stage.stageId, -1);
 			// The badge shows unless the stored value equals this stage's id; the -1 default means
 			// a stage never recorded on the server counts as new.
-			bool newFlag = ( !(serverUpdateCount == stage.stageId) );
+			bool newFlag = ( !(storedStageId == stage.stageId) );
 			newIconObject.SetActive (newFlag);
 
 			//桐箱ステージかどうか
@@ -77,13 +77,13 @@ namespace Galmeza {
 				clearIconObject.SetActive (true);
 
 				//クリア時間取得
-				long clear = WarsManager.ClearTime (stage.stageId);
-				if (clear > 0) {
+				long clearTimeMs = WarsManager.ClearTime (stage.stageId);
+				if (clearTimeMs > 0) {
 					//クリア時間データあり
 					if (isKirisark) {
-						clearTime.text = duration (clear) + " / " + quantity + "体";
+						clearTime.text = duration (clearTimeMs) + " / " + quantity + "体";
 					} else {
-						clearTime.text = duration (clear);
+						clearTime.text = duration (clearTimeMs);
 					}
 					clearText.color = new Color (1f, 1f, 1f);
 					clearTime.color = new Color (1f, 1f, 1f);
@@ -133,9 +133,9 @@ namespace Galmeza {
 			long h = msec / (60 * 60 * 1000);
 			long m = (msec - h * 60 * 60 * 1000) / (60 * 1000);
 			long s = (msec - h * 60 * 60 * 1000 - m * 60 * 1000) / (1000);
-			string sign1 = m < 10 ? "0" : string.Empty;
-			string sign2 = s < 10 ? "0" : string.Empty;
-			return h + ":" + sign1 + m + ":" + sign2 + s;
+			string minutePad = m < 10 ? "0" : string.Empty;
+			string secondPad = s < 10 ? "0" : string.Empty;
+			return h + ":" + minutePad + m + ":" + secondPad + s;
 		}
 	}
 }
