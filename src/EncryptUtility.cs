@@ -47,19 +47,19 @@ namespace Galmeza
 			byte[] data = EncryptUtility.Decrypt(src);
 			return Encoding.UTF8.GetString(data);
 		}
-		public static string Encrypt(string text, string key, byte[] iv, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(256)] int keySize, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(128)] int blockSize, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(CipherMode.CBC)] CipherMode cipherMode, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(PaddingMode.PKCS7)] PaddingMode paddingMode) {
+		public static string Encrypt(string text, string key, byte[] iv, int keySize = 256, int blockSize = 128, CipherMode cipherMode = CipherMode.CBC, PaddingMode paddingMode = PaddingMode.PKCS7) {
 			byte[] src = Encoding.UTF8.GetBytes(text);
 			byte[] _key = Encoding.UTF8.GetBytes(key);
 			byte[] result = EncryptUtility.Encrypt(src, _key, iv, keySize, blockSize, cipherMode, paddingMode);
 			return Convert.ToBase64String(result);
 		}
-		public static string Decrypt(string text, string key, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(256)] int KeySize, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(128)] int blockSize, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(CipherMode.CBC)] CipherMode ciphermode, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(PaddingMode.PKCS7)] PaddingMode paddingmode) {
+		public static string Decrypt(string text, string key, int KeySize = 256, int blockSize = 128, CipherMode ciphermode = CipherMode.CBC, PaddingMode paddingmode = PaddingMode.PKCS7) {
 			byte[] src = Convert.FromBase64String(text);
 			byte[] _key = Encoding.UTF8.GetBytes(key);
 			byte[] result = EncryptUtility.Decrypt(src, _key, KeySize, blockSize, ciphermode, paddingmode);
 			return Encoding.UTF8.GetString(result);
 		}
-		public static byte[] Encrypt(byte[] src, byte[] key, byte[] iv, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(256)] int keySize, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(128)] int blockSize, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(CipherMode.CBC)] CipherMode cipherMode, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(PaddingMode.PKCS7)] PaddingMode paddingMode) {
+		public static byte[] Encrypt(byte[] src, byte[] key, byte[] iv, int keySize = 256, int blockSize = 128, CipherMode cipherMode = CipherMode.CBC, PaddingMode paddingMode = PaddingMode.PKCS7) {
 			using (var aes = new RijndaelManaged()) {
 				aes.KeySize = keySize;
 				// Decryptと同じく、32バイトに0埋めしたキーを使う。
@@ -82,7 +82,7 @@ namespace Galmeza
 				}
 			}
 		}
-		public static byte[] Decrypt(byte[] src, byte[] key, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(256)] int KeySize, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(128)] int blockSize, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(CipherMode.CBC)] CipherMode ciphermode, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(PaddingMode.PKCS7)] PaddingMode paddingmode) {
+		public static byte[] Decrypt(byte[] src, byte[] key, int KeySize = 256, int blockSize = 128, CipherMode ciphermode = CipherMode.CBC, PaddingMode paddingmode = PaddingMode.PKCS7) {
 			using (var aes = new RijndaelManaged()) {
 				aes.BlockSize = blockSize;
 				aes.KeySize = KeySize;
